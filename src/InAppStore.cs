@@ -88,43 +88,43 @@ public class InAppStore : MonoBehaviour, IBillingListener
 
     private void GrantCoins(int type)
     {
-        PlayerData _data = GameObject.FindGameObjectWithTag("ntg").GetComponent<PlayerData>();
+        kdomcj _data = GameObject.FindGameObjectWithTag("ntg").GetComponent<kdomcj>();
         Animator anim = GameObject.FindGameObjectWithTag("bilh").GetComponent<Animator>();
-        int[] val = SaveSystem.LoadValues();
-        _data.firstValue = val[0];
-        _data.secondValue = val[1];
+        int[] val = gonemerr.nerst();
+        _data.qazhy = val[0];
+        _data.trspz = val[1];
         if (type == 0)
         {
-            _data.coins = val[2] + 380;
+            _data.lcnjks = val[2] + 380;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 1, "Consumable", "base-380");
         }
         else if (type == 1)
         {
-            _data.coins = val[2] + 1050;
+            _data.lcnjks = val[2] + 1050;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 2, "Consumable", "base-1050");
         }
         else if (type == 2)
         {
-            _data.coins = val[2] + 2052;
+            _data.lcnjks = val[2] + 2052;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 3, "Consumable", "base-2052");
         }
         else if (type == 3)
         {
-            _data.coins = val[2] + 4037;
+            _data.lcnjks = val[2] + 4037;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 4, "Consumable", "base-4037");
         }
         else if (type == 4)
         {
-            _data.coins = val[2] + 6350;
+            _data.lcnjks = val[2] + 6350;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 5, "Consumable", "base-6350");
         }
         else if (type == 5)
         {
-            _data.coins = val[2] + 18250;
+            _data.lcnjks = val[2] + 18250;
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 6, "Consumable", "base-18250");
         }
-        _data.fourthValue = val[3];
-        SaveSystem.Save(_data);
+        _data.wnc = val[3];
+        gonemerr.western(_data);
         if (anim != null)
         {
             if (type == 0)

@@ -1,0 +1,55 @@
+using System;
+using SecPlayerPrefs;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The daily puzzle in play: the letters of moax on the tiles, the clue of ques, a slot per answer
+/// of answ; the answers found are kept in the state file of the puzzle's part.
+/// </summary>
+public class colto : MonoBehaviour
+{
+    public string drt;
+    public draw dr;
+    public Text clue;
+    public Text[] slots;
+    string[] answers;
+    string[] found;
+    string part;
+
+    void Start()
+    {
+        hffh.lay(SecurePlayerPrefs.GetString("moax"));
+        clue.text = Fa.faConvert(SecurePlayerPrefs.GetString("ques"));
+        answers = SecurePlayerPrefs.GetString("answ").Split(',');
+        part = "15458886126478" + SecurePlayerPrefs.GetInt("sptxjsomxsps");
+        found = gonemerr.nngatg(part);
+        for (int i = 0; i < slots.Length; i++)
+        {
+            slots[i].text = found[i] == "#" ? string.Empty : Fa.faConvert(found[i]);
+            slots[i].gameObject.SetActive(i < answers.Length);
+        }
+    }
+
+    public void op()
+    {
+        int i = Array.IndexOf(answers, drt);
+        if (i < 0 || i >= slots.Length || found[i] == drt)
+        {
+            dr.StartCoroutine(dr.okdm(new Color32(255, 255, 255, 255)));
+            return;
+        }
+        found[i] = drt;
+        slots[i].text = Fa.faConvert(drt);
+        gonemerr.barxnk(new bomgv { tarc = found[0], rahb = found[1], rahor = found[2], tedh = found[3] }, part);
+        if (Array.FindIndex(found, 0, answers.Length, a => a == "#") < 0)
+            StartCoroutine(done());
+    }
+
+    System.Collections.IEnumerator done()
+    {
+        yield return new WaitForSeconds(1f);
+        SceneManager.LoadScene("testpage");
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Xml;
+using SecPlayerPrefs;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// A level in play: its letters on the tiles, a slot per word; op() checks the word drawn (drt).
+/// </summary>
+public class meto : MonoBehaviour
+{
+    public string drt;
+    public draw dr;
+    public Text[] slots;
+    public kdomcj data;
+    string[] words;
+    bool[] found;
+    int stage, level;
+    XmlDocument xmll;
+
+    void Start()
+    {
+        xmll = new XmlDocument();
+        if (SecurePlayerPrefs.HasKey("nsyudnnchs7dh39jd7cjs"))
+        {
+            stage = SecurePlayerPrefs.GetInt("ncuknu");
+            level = SecurePlayerPrefs.GetInt("nsyudnnchs7dh39jd7cjs");
+        }
+        else
+        {
+            // As after lkmm: the current level of the saved progress.
+            int[] fgv = gonemerr.nerst();
+            stage = fgv[0];
+            level = fgv[3];
+            SecurePlayerPrefs.SetInt("ncuknu", stage);
+            SecurePlayerPrefs.SetInt("nsyudnnchs7dh39jd7cjs", level);
+        }
+        xmll.LoadXml(((TextAsset)Resources.Load("nmdnima/dokunckscmn" + stage)).text);
+        XmlNode bl = xmll.SelectSingleNode("hame/voa1/bl" + level);
+        hffh.lay(bl["chers"].InnerText);
+        words = bl["words"].InnerText.Split(',');
+        found = new bool[words.Length];
+        for (int i = 0; i < slots.Length; i++)
+        {
+            slots[i].text = string.Empty;
+            slots[i].gameObject.SetActive(i < words.Length);
+        }
+    }
+
+    public void op()
+    {
+        int i = Array.IndexOf(words, drt);
+        if (i < 0 || found[i])
+        {
+            dr.StartCoroutine(dr.okdm(new Color32(255, 255, 255, 255)));
+            return;
+        }
+        found[i] = true;
+        slots[i].text = Fa.faConvert(drt);
+        if (Array.IndexOf(found, false) < 0)
+        {
+            int[] fgv = gonemerr.nerst();
+            data.qazhy = fgv[0];
+            data.trspz = fgv[1];
+            data.lcnjks = fgv[2];
+            data.wnc = fgv[3];
+            // Only the furthest level moves the progress on; after a stage's last level the next stage opens.
+            if (stage == fgv[0] && level == fgv[3])
+            {
+                if (xmll.SelectSingleNode("hame/voa1/bl" + (level + 1)) == null)
+                {
+                    data.qazhy++;
+                    data.trspz = 1;
+                    data.wnc = 1;
+                }
+                else
+                {
+                    data.trspz++;
+                    data.wnc++;
+                }
+            }
+            gonemerr.western(data);
+            StartCoroutine(next());
+        }
+    }
+
+    System.Collections.IEnumerator next()
+    {
+        yield return new WaitForSeconds(1f);
+        SceneManager.LoadScene("skmdcllmxllc");
+    }
+}

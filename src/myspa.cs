@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// The repeating shine of a store item.
+/// </summary>
+public class myspa : MonoBehaviour
+{
+    public void gostart()
+    {
+        GetComponent<Animator>().enabled = true;
+        InvokeRepeating("shine", 0f, 2f);
+    }
+
+    public void ofi()
+    {
+        CancelInvoke();
+        GetComponent<Animator>().enabled = false;
+    }
+
+    void shine()
+    {
+        GetComponent<Animator>().Play("bezans");
+    }
+}
