@@ -86,7 +86,7 @@ public static class Scenes
             var item = Btn(i < 6 ? "buy" + i : "storeAd", box.gameObject, () => { if (k < 6) store.purchaseProduct(k); else m.djokcn(true); }, false);
             Obj("icon", item);
             Obj("price", item);
-            Obj("coins", item);
+            Obj("amount", item);
             Anim("shine", item).gameObject.AddComponent<myspa>();
         }
         Btn("storeClose", panel, () => m.loas(1));

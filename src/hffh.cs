@@ -19,6 +19,7 @@ public class hffh : MonoBehaviour
         dr.ln.material.color = new Color32(255, 255, 255, 255);
         dr.savePos.Clear();
         dr.ln.SetVertexCount(0);
+        dr.j1.Clear();
         add();
     }
 
