@@ -46,7 +46,12 @@ public static class Host
             case "drag":
                 for (var i = 1; i < w.Length; i++)
                 {
-                    var tile = Engine.Active().First(g => g.name == w[i]);
+                    var tile = Engine.Active().FirstOrDefault(g => g.name == w[i]);
+                    if (tile == null)
+                    {
+                        Console.WriteLine("no tile " + w[i]);
+                        break;
+                    }
                     Input.Mouse(tile.transform.localPosition, true);
                     tile.SendMessage(i == 1 ? "OnMouseDown" : "OnMouseEnter");
                     Engine.Frame();
