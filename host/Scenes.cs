@@ -193,7 +193,7 @@ public static class Scenes
         Img(vnus);
         vnus.AddComponent<Animator>();
         Img(Obj("picture", vnus));
-        Obj("mark", vnus, false);
+        Obj("lock", vnus, false);
         Txt("number", vnus);
         var s = Obj("levels", ui).AddComponent<sdjmcjo>();
         s.vnus = Engine.Prefab(vnus);
