@@ -7,13 +7,13 @@ namespace TapsellSDK
 {
     public class TapsellAd
     {
-        public string adId, zoneId;
+        public string adId;
     }
 
     public class TapsellAdFinishedResult
     {
         public bool completed, rewarded;
-        public string adId, zoneId;
+        public string adId;
     }
 
     public class TapsellShowOptions
@@ -23,10 +23,7 @@ namespace TapsellSDK
         public int rotationMode;
     }
 
-    public class TapsellError
-    {
-        public string zoneId, error;
-    }
+    public class TapsellError { }
 
     public static class Tapsell
     {
@@ -40,13 +37,13 @@ namespace TapsellSDK
             Action<TapsellError> onError, Action<string> onNoNetwork, Action<TapsellAd> onExpiring)
         {
             Debug.Log("[ads] request " + zoneId);
-            onAdAvailable(new TapsellAd { adId = "ad" + ++ads, zoneId = zoneId });
+            onAdAvailable(new TapsellAd { adId = "ad" + ++ads });
         }
 
         public static void showAd(TapsellAd ad, TapsellShowOptions options)
         {
             Debug.Log("[ads] show " + ad.adId);
-            rewardListener?.Invoke(new TapsellAdFinishedResult { completed = true, rewarded = true, adId = ad.adId, zoneId = ad.zoneId });
+            rewardListener?.Invoke(new TapsellAdFinishedResult { completed = true, rewarded = true, adId = ad.adId });
         }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y);
-        public override string ToString() => $"({x}, {y})";
     }
 
     public struct Vector3
@@ -19,7 +18,6 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z = 0f) { this.x = x; this.y = y; this.z = z; }
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     public struct Color
