@@ -35,6 +35,9 @@ public class meto : MonoBehaviour
             level = fgv[3];
             SecurePlayerPrefs.SetInt("ncuknu", stage);
             SecurePlayerPrefs.SetInt("nsyudnnchs7dh39jd7cjs", level);
+            // A final stage's list, as kudncjs.df2s chooses it.
+            if (stage > 7)
+                SecurePlayerPrefs.SetBool("f262dv", true);
         }
         xmll.LoadXml(((TextAsset)Resources.Load("nmdnima/dokunckscmn" + stage)).text);
         XmlNode bl = xmll.SelectSingleNode("hame/voa1/bl" + level);
@@ -65,19 +68,20 @@ public class meto : MonoBehaviour
             data.trspz = fgv[1];
             data.lcnjks = fgv[2];
             data.wnc = fgv[3];
-            // Only the furthest level moves the progress on; after a stage's last level the next stage opens.
+            // Only the furthest level moves the progress on; after a stage's last level the next stage opens,
+            // if it has levels; past the last stage the progress stays on the last level.
             if (stage == fgv[0] && level == fgv[3])
             {
-                if (xmll.SelectSingleNode("hame/voa1/bl" + (level + 1)) == null)
+                if (xmll.SelectSingleNode("hame/voa1/bl" + (level + 1)) != null)
+                {
+                    data.trspz++;
+                    data.wnc++;
+                }
+                else if (Resources.Load("nmdnima/dokunckscmn" + (stage + 1)) != null)
                 {
                     data.qazhy++;
                     data.trspz = 1;
                     data.wnc = 1;
-                }
-                else
-                {
-                    data.trspz++;
-                    data.wnc++;
                 }
             }
             gonemerr.western(data);

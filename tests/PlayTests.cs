@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Collections;
 using System.Xml;
 using SecPlayerPrefs;
 using UnityEngine;
@@ -73,5 +74,20 @@ public class PlayTests : GameTest
         Run("wait 1.1");
         Assert.Equal("skmdcllmxllc", Engine.Scene);
         Assert.Equal(new[] { 2, 1, 5, 1 }, gonemerr.nerst()[..4]);
+    }
+
+    // 475 = 271 + the levels of stages 8 to 13.
+    [Fact]
+    public void Continue_on_the_last_final_level_shows_its_stage_list_and_keeps_the_progress_there()
+    {
+        Progress(14, 44);
+        Menu();
+        Run("click continue", "wait 0.7");
+        Solve(14, 44);
+        Run("wait 1.1");
+        Assert.Equal(Fa.faConvert("475"), GameObject.FindGameObjectWithTag("ans").transform.GetChild(0).GetChild(2).GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal(new[] { 14, 44, 5, 44 }, gonemerr.nerst()[..4]);
+        Assert.DoesNotContain("[exception]", Run("load testpage", "wait 0.5", "click continue", "wait 0.7"));
+        Assert.Equal("testkdlie", Engine.Scene);
     }
 }
