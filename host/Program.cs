@@ -25,7 +25,7 @@ public static class Host
         Engine.Frame();
     }
 
-    /// <summary>Runs one typed command: click NAME [N], key escape, drag TILE…, wait SECONDS, show, load SCENE, quit.</summary>
+    /// <summary>Runs one typed command: click NAME [N], key escape, drag TILE…, wait SECONDS, scroll DY, show, load SCENE, quit.</summary>
     public static void Run(string line)
     {
         var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -62,6 +62,18 @@ public static class Host
             case "wait":
                 Engine.Wait(float.Parse(w[1], CultureInfo.InvariantCulture));
                 break;
+            case "scroll":
+                var r = Engine.Active().Select(g => g.GetComponent<ScrollRect>()).FirstOrDefault(x => x != null);
+                if (r == null)
+                {
+                    Console.WriteLine("no scroll view");
+                    break;
+                }
+                r.content.localPosition.y += float.Parse(w[1], CultureInfo.InvariantCulture);
+                r.onValueChanged.Invoke();
+                Engine.Frame();
+                Console.WriteLine("scroll y " + r.content.localPosition.y);
+                break;
             case "show":
                 foreach (var g in Engine.Active().Where(g => g.transform.parent == null))
                     Show(g.transform, "");
@@ -74,7 +86,7 @@ public static class Host
                 Engine.Quitting = true;
                 break;
             default:
-                Console.WriteLine("commands: click NAME [N], key escape, drag TILE TILE …, wait SECONDS, show, load SCENE, quit");
+                Console.WriteLine("commands: click NAME [N], key escape, drag TILE TILE …, wait SECONDS, scroll DY, show, load SCENE, quit");
                 break;
         }
     }

@@ -161,6 +161,7 @@ public static class Scenes
         dynamic s = final ? g.AddComponent<upcinshd>() : g.AddComponent<kudncjs>();
         s.dmv = new[] { new AudioClip { name = "open" }, new AudioClip { name = "closed" } };
         s.okd = okd;
+        okd.onValueChanged.AddListener(() => s.chnag(okd));
         s.pod = Obj("sound", ui).AddComponent<AudioSource>();
         s.ddb = Txt("ddb", ui);
         s.tov = tov;
@@ -200,6 +201,7 @@ public static class Scenes
         s.ldm = Obj("sound", ui).AddComponent<AudioSource>();
         s.sro = Obj("scroll", ui).AddComponent<ScrollRect>();
         s.sro.content = (RectTransform)list.transform;
+        s.sro.onValueChanged.AddListener(() => s.chnag(s.sro));
         s.tov = Anim("fadeAnim", Obj("fade", ui));
     }
 

@@ -41,13 +41,8 @@ public class MapTests : GameTest
         Progress(8, 1);
         Run("load onldmcnsj", "wait 0.5");
         Assert.True(Shown("allCleared"));
-        var scroll = Get<ScrollRect>("scroll");
-        scroll.content.anchoredPosition = new Vector2(0f, -5000f);
-        Get<kudncjs>("map").chnag(scroll);
-        Assert.Equal(-1200f, scroll.content.localPosition.y);
-        scroll.content.anchoredPosition = new Vector2(0f, 5000f);
-        Get<kudncjs>("map").chnag(scroll);
-        Assert.Equal(1250f, scroll.content.localPosition.y);
+        Assert.Contains("scroll y -1200", Run("scroll -5000"));
+        Assert.Contains("scroll y 1250", Run("scroll 9000"));
         Run("key escape", "wait 0.6");
         Assert.Equal("testpage", Engine.Scene);
         Run("load onldmcnsj", "wait 0.5", "click final", "wait 0.6");

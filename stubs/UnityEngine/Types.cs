@@ -128,6 +128,7 @@ namespace UnityEngine.UI
     public class ScrollRect : Behaviour
     {
         public RectTransform content;
+        public UnityEvent onValueChanged = new UnityEvent();
     }
 
     public class Button : Behaviour
