@@ -167,6 +167,10 @@ public class MenuTests : GameTest
         Run("wait 0.1");
         Assert.True(Shown("adFailed"));
         Assert.Equal(27, gonemerr.nerst()[2]);
+        Offline();
+        Run("click messageOk", "click ad");
+        Assert.True(Shown("noConnection"));
+        Assert.Equal(27, gonemerr.nerst()[2]);
     }
 
     [Fact]

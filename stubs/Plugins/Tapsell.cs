@@ -1,5 +1,6 @@
-// Stand-in for the Tapsell ad service (ads are not rebuilt): every request gets an ad for its zone,
-// and showing it reports to the reward listener that it was watched to the end and rewarded.
+// Stand-in for the Tapsell ad service (ads are not rebuilt): a request asks the ad service's host; with
+// no answer it reports no network, else it gets an ad for its zone, and showing it reports to the
+// reward listener that it was watched to the end and rewarded.
 using System;
 using UnityEngine;
 
@@ -37,6 +38,11 @@ namespace TapsellSDK
             Action<TapsellError> onError, Action<string> onNoNetwork, Action<TapsellAd> onExpiring)
         {
             Debug.Log("[ads] request " + zoneId);
+            if (new WWW("http://api.tapsell.ir/").error != null)
+            {
+                onNoNetwork(zoneId);
+                return;
+            }
             onAdAvailable(new TapsellAd { adId = "ad" + ++ads });
         }
 
