@@ -79,6 +79,11 @@ public static class Host
                     Show(g.transform, "");
                 break;
             case "load":
+                if (!Engine.Scenes.ContainsKey(w[1]))
+                {
+                    Console.WriteLine("no scene " + w[1]);
+                    break;
+                }
                 Engine.Load(w[1]);
                 Engine.Frame();
                 break;

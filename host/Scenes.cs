@@ -172,11 +172,13 @@ public static class Scenes
         {
             var stage = Obj("stg" + i, content, tag: "bilh");
             stage.AddComponent<hffh>().isCon = i == 1;
+            // The first stage is always open: the scene file gives it the open look that the scripts give the others.
             var look = Anim("stage" + (final ? i + 7 : i), stage);
-            Img(look.gameObject);
-            look.gameObject.AddComponent<Mask>().enabled = false;
+            look.enabled = i != 1;
+            Img(look.gameObject).sprite = i == 1 ? Resources.Load<Sprite>("nmdnima/tabope") : null;
+            look.gameObject.AddComponent<Mask>().enabled = i == 1;
             look.gameObject.AddComponent<Button>().onClick.AddListener(() => s.OwnComponent(look));
-            Obj("picture", look.gameObject, false);
+            Obj("picture", look.gameObject, i == 1);
             var badge = Anim("badge", stage);
             Img(badge.gameObject);
             Img(Obj("badgeIcon", badge.gameObject));
@@ -194,7 +196,7 @@ public static class Scenes
         Img(vnus);
         vnus.AddComponent<Animator>();
         Img(Obj("picture", vnus));
-        Obj("lock", vnus, false);
+        Obj("open", vnus, false);
         Txt("number", vnus);
         var s = Obj("levels", ui).AddComponent<sdjmcjo>();
         s.vnus = Engine.Prefab(vnus);
