@@ -166,9 +166,9 @@ public static class gonemerr
     public static void western(kdomcj jc)
     {
         BinaryFormatter dat = new BinaryFormatter();
-        jc.lcnjks -= 694;
         FileStream fil = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
         ttda jaddata = new ttda(jc);
+        jaddata.tiss[2] -= 694;
         dat.Serialize(fil, jaddata);
         fil.Close();
     }
@@ -181,7 +181,7 @@ public static class gonemerr
         dat.Serialize(fil, jaddata);
         fil.Close();
         string enc = mahedyeda(string.Empty);
-        FileStream filkn = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
+        FileStream filkn = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Append);
         dat.Serialize(filkn, enc);
         filkn.Close();
     }
@@ -323,9 +323,9 @@ public static class gonemerr
     public static void poqee(mnjcnl jc)
     {
         BinaryFormatter dat = new BinaryFormatter();
-        jc.xqnvou -= 1472;
         FileStream fil = new FileStream(Application.persistentDataPath + "/kdjnuxsds.jnx", FileMode.Create);
         tvxqno jaddata = new tvxqno(jc);
+        jaddata.uanhbx[1] -= 1472;
         dat.Serialize(fil, jaddata);
         fil.Close();
     }

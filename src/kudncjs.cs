@@ -132,6 +132,7 @@ public class kudncjs : MonoBehaviour {
 		if (ta.transform.parent.GetComponent<hffh>().isCon && int.Parse(ta.transform.parent.name[3] + string.Empty) <= progress [0]) {
 			pod.clip = dmv [0];
 			pod.Play ();
+			canLeave = false;
 			SecurePlayerPrefs.DeleteKey("f262dv");
 			SecurePlayerPrefs.SetInt("ncuknu", int.Parse(ta.transform.parent.name[3] + string.Empty));
 			// Stores the music position so the next scene can resume it.
@@ -150,6 +151,7 @@ public class kudncjs : MonoBehaviour {
 		if (allCleared) {
 			pod.clip = dmv [0];
 			pod.Play ();
+			canLeave = false;
 			SecurePlayerPrefs.SetBool("f262dv",true);
 			SecurePlayerPrefs.SetFloat("okdlc", Camera.main.GetComponent<AudioSource>().time);
 			tov.transform.parent.gameObject.SetActive(true);

@@ -124,6 +124,7 @@ public class sdjmcjo : MonoBehaviour
     {
 
         ldm.Play();
+        fin = false;
         // Buttons are numbered from zero, but the XML nodes start at bl1.
         nnomc++;
         

@@ -13,7 +13,7 @@ public class testsc : MonoBehaviour
         GOScreenShotScript.takeScreenShot(canvasToSreenShot, SCREENSHOT_TYPE.IMAGE_ONLY, false);
     }
 
-    public void OnEnable()
+    public void OnDestroy()
     {
         CanvasScreenShot.OnPictureTaken -= this.receivePNGScreenShot;
     }

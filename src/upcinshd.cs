@@ -142,6 +142,7 @@ public class upcinshd : MonoBehaviour {
 		if(ta.transform.parent.GetComponent<hffh>().isCon && int.Parse(ta.transform.parent.name[3]+string.Empty)<=stc[0]) {
 			pod.clip=dmv[0];
 			pod.Play();
+			finb=false;
 			// Saves with the +7 offset that Start subtracts again.
 			SecPlayerPrefs.SecurePlayerPrefs.SetInt("ncuknu",int.Parse(ta.transform.parent.name[3]+string.Empty)+7);
 			// Stores the music position, likely so the next scene can resume from the same point.

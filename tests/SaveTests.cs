@@ -12,9 +12,12 @@ public class SaveTests : GameTest
         Assert.Equal(37, gonemerr.ponis()[1]);
         Assert.Equal(new[] { "#", "#", "#", "#", "#" }, gonemerr.nngatg("154588861264781"));
 
-        Progress(3, 7, 120);
+        var saved = Progress(3, 7, 120);
         var gem = new UnityEngine.GameObject("gem").AddComponent<mnjcnl>();
         gem.xqnvou = 58;
+        gonemerr.poqee(gem);
+        // Saving the same objects again keeps what they hold.
+        gonemerr.western(saved);
         gonemerr.poqee(gem);
         gonemerr.barxnk(new bomgv { tarc = "ابر", rahb = "#", rahor = "بار", tedh = "#" }, "154588861264781");
 

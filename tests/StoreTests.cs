@@ -29,7 +29,9 @@ public class StoreTests : GameTest
     [Fact]
     public void The_screenshot_scene_saves_both_screenshots_as_PNG_files()
     {
-        Run("load screenshot", "click shot");
+        // Opened twice: the first scene's testsc, destroyed, no longer takes the second picture.
+        var log = Run("load screenshot", "load screenshot", "click shot");
+        Assert.Equal(2, log.Split("Picture taken").Length - 1);
         foreach (var f in new[] { "CanvasScreenShot.png", "p8fu93jd8393h.png" })
         {
             var png = File.ReadAllBytes(Saved(f));

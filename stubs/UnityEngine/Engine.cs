@@ -31,10 +31,12 @@ namespace UnityEngine
 
         public static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy);
 
-        /// <summary>Drops the current scene's objects and builds the named one.</summary>
+        /// <summary>Destroys the current scene's objects (OnDestroy on those that woke) and builds the named one.</summary>
         public static void Load(string name)
         {
             Pending = null;
+            foreach (var b in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray())
+                Call(b, "OnDestroy");
             objects.Clear();
             routines.Clear();
             invokes.Clear();
