@@ -90,7 +90,7 @@ public class InAppStore : MonoBehaviour, IBillingListener
     {
         kdomcj _data = GameObject.FindGameObjectWithTag("ntg").GetComponent<kdomcj>();
         Animator anim = GameObject.FindGameObjectWithTag("bilh").GetComponent<Animator>();
-        int[] val = gonemerr.nerst();
+        int[] val = SaveSystem.LoadValues();
         _data.qazhy = val[0];
         _data.trspz = val[1];
         if (type == 0)
@@ -124,7 +124,7 @@ public class InAppStore : MonoBehaviour, IBillingListener
             GameAnalytics.NewResourceEvent(GAResourceFlowType.Source, "coinss", 6, "Consumable", "base-18250");
         }
         _data.wnc = val[3];
-        gonemerr.western(_data);
+        SaveSystem.Save(_data);
         if (anim != null)
         {
             if (type == 0)

@@ -24,7 +24,7 @@ public class colto : MonoBehaviour
         clue.text = Fa.faConvert(SecurePlayerPrefs.GetString("ques"));
         answers = SecurePlayerPrefs.GetString("answ").Split(',');
         part = "15458886126478" + SecurePlayerPrefs.GetInt("sptxjsomxsps");
-        found = gonemerr.nngatg(part);
+        found = SaveSystem.LoadDailyAnswers(part);
         for (int i = 0; i < slots.Length; i++)
         {
             slots[i].text = found[i] == "#" ? string.Empty : Fa.faConvert(found[i]);
@@ -42,7 +42,7 @@ public class colto : MonoBehaviour
         }
         found[i] = drt;
         slots[i].text = Fa.faConvert(drt);
-        gonemerr.barxnk(new bomgv { tarc = found[0], rahb = found[1], rahor = found[2], tedh = found[3] }, part);
+        SaveSystem.SaveDailyAnswers(new bomgv { tarc = found[0], rahb = found[1], rahor = found[2], tedh = found[3] }, part);
         if (Array.FindIndex(found, 0, answers.Length, a => a == "#") < 0)
             StartCoroutine(done());
     }

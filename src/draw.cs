@@ -160,43 +160,43 @@ public class draw : MonoBehaviour
 }
 
 
-public static class gonemerr
+public static class SaveSystem
 {
-	private static string ftehncxd = "PLACEHOLDER_ENCRYPTION_KEY";
-    public static void western(kdomcj jc)
+	private static string encryptionKey = "PLACEHOLDER_ENCRYPTION_KEY";
+    public static void Save(kdomcj player)
     {
-        BinaryFormatter dat = new BinaryFormatter();
-        FileStream fil = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
-        ttda jaddata = new ttda(jc);
-        jaddata.tiss[2] -= 694;
-        dat.Serialize(fil, jaddata);
-        fil.Close();
+        BinaryFormatter formatter = new BinaryFormatter();
+        FileStream file = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
+        ttda saved = new ttda(player);
+        saved.tiss[2] -= 694;
+        formatter.Serialize(file, saved);
+        file.Close();
     }
 
-    public static void wwwestern(kdomcj jc)
+    public static void SaveEncrypted(kdomcj player)
     {
-        BinaryFormatter dat = new BinaryFormatter();
-        FileStream fil = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
-        ttda jaddata = new ttda(jc);
-        dat.Serialize(fil, jaddata);
-        fil.Close();
-        string enc = mahedyeda(string.Empty);
-        FileStream filkn = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Append);
-        dat.Serialize(filkn, enc);
-        filkn.Close();
+        BinaryFormatter formatter = new BinaryFormatter();
+        FileStream file = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Create);
+        ttda saved = new ttda(player);
+        formatter.Serialize(file, saved);
+        file.Close();
+        string enc = EncryptSaveFile(string.Empty);
+        FileStream copy = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Append);
+        formatter.Serialize(copy, enc);
+        copy.Close();
     }
 
 
-    public static int[] nerst()
+    public static int[] LoadValues()
 	{
 		if (File.Exists(Application.persistentDataPath + "/kdjunxsds.jnx")) 
 		{
-			BinaryFormatter dat = new BinaryFormatter ();
-			FileStream fil = new FileStream (Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
-            ttda jaddata = dat.Deserialize(fil) as ttda;
-            fil.Close();
-            jaddata.tiss[2] += 694;
-            return jaddata.tiss;
+			BinaryFormatter formatter = new BinaryFormatter ();
+			FileStream file = new FileStream (Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
+            ttda saved = formatter.Deserialize(file) as ttda;
+            file.Close();
+            saved.tiss[2] += 694;
+            return saved.tiss;
 		} 
 		else 
 		{	
@@ -204,20 +204,20 @@ public static class gonemerr
 		}
 	}
 
-    public static int[] nnnerst()
+    public static int[] LoadEncrypted()
     {
         if (File.Exists(Application.persistentDataPath + "/kdjunxsds.jnx"))
         {
-            string ssss = ponxu(mahedyeda(string.Empty));
-            BinaryFormatter dat = new BinaryFormatter();
-            FileStream fil = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
-            dat.Serialize(fil, ssss);
-            fil.Close();
+            string text = Decrypt(EncryptSaveFile(string.Empty));
+            BinaryFormatter formatter = new BinaryFormatter();
+            FileStream file = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
+            formatter.Serialize(file, text);
+            file.Close();
 
-            FileStream fiss = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
-            ttda jaddata = dat.Deserialize(fiss) as ttda;
-            fiss.Close();
-            return jaddata.tiss;
+            FileStream input = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
+            ttda saved = formatter.Deserialize(input) as ttda;
+            input.Close();
+            return saved.tiss;
         }
         else
         {
@@ -227,15 +227,15 @@ public static class gonemerr
 
 
 
-    public static int[] nierst()
+    public static int[] LoadLevelCounts()
     {
         if (File.Exists(Application.persistentDataPath + "/kdjunxsds.jnx"))
         {
-            BinaryFormatter dat = new BinaryFormatter();
-            FileStream fil = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
-            ttda jaddata = dat.Deserialize(fil) as ttda;
-            fil.Close();
-            return jaddata.lmxng;
+            BinaryFormatter formatter = new BinaryFormatter();
+            FileStream file = new FileStream(Application.persistentDataPath + "/kdjunxsds.jnx", FileMode.Open);
+            ttda saved = formatter.Deserialize(file) as ttda;
+            file.Close();
+            return saved.lmxng;
         }
         else
         {
@@ -243,13 +243,13 @@ public static class gonemerr
         }
     }
 
-    public static string mahedyeda(string text1)
+    public static string EncryptSaveFile(string text1)
     {
-        string text2 = File.ReadAllText(Application.persistentDataPath + "/kdjunxsds.jnx");
-        byte[] aryPlain = Encoding.UTF8.GetBytes(text2);
+        string saveText = File.ReadAllText(Application.persistentDataPath + "/kdjunxsds.jnx");
+        byte[] aryPlain = Encoding.UTF8.GetBytes(saveText);
         using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
         {
-            byte[] aryKey = md5.ComputeHash(Encoding.UTF8.GetBytes(ftehncxd));
+            byte[] aryKey = md5.ComputeHash(Encoding.UTF8.GetBytes(encryptionKey));
             using (TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider
             {
                 Key = aryKey,
@@ -265,16 +265,16 @@ public static class gonemerr
     }
 
 
-    public static int[] ponis()
+    public static int[] LoadDiamonds()
     {
         if (File.Exists(Application.persistentDataPath + "/kdjnuxsds.jnx"))
         {
-            BinaryFormatter dat = new BinaryFormatter();
-            FileStream fil = new FileStream(Application.persistentDataPath + "/kdjnuxsds.jnx", FileMode.Open);
-            tvxqno jaddata = dat.Deserialize(fil) as tvxqno;
-            fil.Close();
-            jaddata.uanhbx[1] += 1472;
-            return jaddata.uanhbx;
+            BinaryFormatter formatter = new BinaryFormatter();
+            FileStream file = new FileStream(Application.persistentDataPath + "/kdjnuxsds.jnx", FileMode.Open);
+            tvxqno saved = formatter.Deserialize(file) as tvxqno;
+            file.Close();
+            saved.uanhbx[1] += 1472;
+            return saved.uanhbx;
         }
         else
         {
@@ -282,12 +282,12 @@ public static class gonemerr
         }
     }
 
-    public static string ponxu(string text)
+    public static string Decrypt(string text)
     {
         byte[] data = Convert.FromBase64String(text);
         using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
         {
-            byte[] key = md5.ComputeHash(Encoding.UTF8.GetBytes(ftehncxd));
+            byte[] key = md5.ComputeHash(Encoding.UTF8.GetBytes(encryptionKey));
             using (TripleDESCryptoServiceProvider tripleDes = new TripleDESCryptoServiceProvider
             {
                 Key = key,
@@ -303,15 +303,15 @@ public static class gonemerr
     }
 
 
-    public static string[] nngatg(string kmd)
+    public static string[] LoadDailyAnswers(string name)
     {
-        if (File.Exists(Application.persistentDataPath + "/" + kmd + ".lsdhyxdzsn"))
+        if (File.Exists(Application.persistentDataPath + "/" + name + ".lsdhyxdzsn"))
         {
-            BinaryFormatter dat = new BinaryFormatter();
-            FileStream fil = new FileStream(Application.persistentDataPath + "/" + kmd + ".lsdhyxdzsn", FileMode.Open);
-            augisb jaddata = dat.Deserialize(fil) as augisb;
-            fil.Close();
-            return jaddata.mono;
+            BinaryFormatter formatter = new BinaryFormatter();
+            FileStream file = new FileStream(Application.persistentDataPath + "/" + name + ".lsdhyxdzsn", FileMode.Open);
+            augisb saved = formatter.Deserialize(file) as augisb;
+            file.Close();
+            return saved.mono;
         }
         else
         {
@@ -320,23 +320,23 @@ public static class gonemerr
     }
 
 
-    public static void poqee(mnjcnl jc)
+    public static void SaveDiamonds(mnjcnl diamonds)
     {
-        BinaryFormatter dat = new BinaryFormatter();
-        FileStream fil = new FileStream(Application.persistentDataPath + "/kdjnuxsds.jnx", FileMode.Create);
-        tvxqno jaddata = new tvxqno(jc);
-        jaddata.uanhbx[1] -= 1472;
-        dat.Serialize(fil, jaddata);
-        fil.Close();
+        BinaryFormatter formatter = new BinaryFormatter();
+        FileStream file = new FileStream(Application.persistentDataPath + "/kdjnuxsds.jnx", FileMode.Create);
+        tvxqno saved = new tvxqno(diamonds);
+        saved.uanhbx[1] -= 1472;
+        formatter.Serialize(file, saved);
+        file.Close();
     }
 
-    public static void barxnk(bomgv vsr, string xbsg)
+    public static void SaveDailyAnswers(bomgv answers, string name)
     {
-        BinaryFormatter dat = new BinaryFormatter();
-        FileStream fil = new FileStream(Application.persistentDataPath + "/" + xbsg + ".lsdhyxdzsn", FileMode.Create);
-        augisb jaddata = new augisb(vsr);
-        dat.Serialize(fil, jaddata);
-        fil.Close();
+        BinaryFormatter formatter = new BinaryFormatter();
+        FileStream file = new FileStream(Application.persistentDataPath + "/" + name + ".lsdhyxdzsn", FileMode.Create);
+        augisb saved = new augisb(answers);
+        formatter.Serialize(file, saved);
+        file.Close();
     }
 
 }
@@ -345,14 +345,14 @@ public class ttda
 {
     public int[] tiss;
     public int[] lmxng;
-    public ttda(kdomcj dk) 
+    public ttda(kdomcj player) 
 	{
         tiss = new int[5];
-        tiss[0] = dk.qazhy;
-        tiss[1] = dk.trspz;
-        tiss[2] = dk.lcnjks;
-        tiss[3] = dk.wnc;
-        tiss[4] = dk.xqnvou;
+        tiss[0] = player.qazhy;
+        tiss[1] = player.trspz;
+        tiss[2] = player.lcnjks;
+        tiss[3] = player.wnc;
+        tiss[4] = player.xqnvou;
         lmxng = new int[] { 0, 12, 30, 42, 51, 58, 55, 22 };
     }
 
@@ -363,11 +363,11 @@ public class tvxqno
 {
     public int[] uanhbx;
 
-    public tvxqno(mnjcnl dk)
+    public tvxqno(mnjcnl diamonds)
     {
         uanhbx = new int[3];
         uanhbx[0] = Random.Range(2, 10);
-        uanhbx[1] = dk.xqnvou;
+        uanhbx[1] = diamonds.xqnvou;
         uanhbx[2] = Random.Range(3, 12);
     }
 

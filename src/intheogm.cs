@@ -30,7 +30,7 @@ public class intheogm : MonoBehaviour
     {
         GameAnalytics.Initialize();
         GameAnalytics.NewDesignEvent("startKar", 260);
-        levelInfo = gonemerr.nerst();
+        levelInfo = SaveSystem.LoadValues();
         if (SecurePlayerPrefs.HasKey("mamkx"))
         {
             Camera.main.GetComponent<AudioSource>().Stop();
@@ -256,12 +256,12 @@ public class intheogm : MonoBehaviour
             if (IsValid)
             {
                 GameObject mizg = GameObject.FindGameObjectWithTag("bilh");
-                int[] fgv = gonemerr.nerst();
+                int[] fgv = SaveSystem.LoadValues();
                 mizg.GetComponent<kdomcj>().qazhy = fgv[0];
                 mizg.GetComponent<kdomcj>().trspz = fgv[1];
                 mizg.GetComponent<kdomcj>().lcnjks = fgv[2] + 22;
                 mizg.GetComponent<kdomcj>().wnc = fgv[3];
-                gonemerr.western(mizg.GetComponent<kdomcj>());
+                SaveSystem.Save(mizg.GetComponent<kdomcj>());
                 erv[2].gameObject.SetActive(true);
                 erv[2].parent.SetAsLastSibling();
                 erv[2].GetChild(0).GetComponent<Text>().text = "ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۲۲ ، ﮏﯾﺮﺒﺗ";
@@ -427,18 +427,18 @@ public class intheogm : MonoBehaviour
             dailyGiftAvailable = false;
             int ians = UnityEngine.Random.Range(16, 43);
             kdomcj nsd = erv[5].GetComponent<kdomcj>();
-            int[] fgv = gonemerr.nerst();
+            int[] fgv = SaveSystem.LoadValues();
             nsd.qazhy = fgv[0];
             nsd.trspz = fgv[1];
             nsd.wnc = fgv[3];
             nsd.lcnjks = fgv[2] + ians;
-            gonemerr.western(nsd);
+            SaveSystem.Save(nsd);
             StartCoroutine(reportDailyGift());
             erv[6].GetChild(0).GetComponent<Text>().text = " ﻪﮑﺳ +" + Fa.faConvert(ians + "");
             erv[6].gameObject.SetActive(true);
-            int[] ancnoso = gonemerr.ponis();
+            int[] ancnoso = SaveSystem.LoadDiamonds();
             dk.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>().xqnvou = ancnoso[1] + 21;
-            gonemerr.poqee(dk.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>());
+            SaveSystem.SaveDiamonds(dk.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>());
             erv[9].GetChild(0).GetComponent<Text>().text = " ﺱﺎﻤﻟﺍ +" + Fa.faConvert(21 + "");
             StartCoroutine(delayedHide(51));
             StartCoroutine(delayedAction(1));
@@ -652,12 +652,12 @@ public class intheogm : MonoBehaviour
                 erv[2].parent.SetAsLastSibling();
                 erv[2].GetChild(0).GetComponent<Text>().text = "ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۱۸ ، ﮏﯾﺮﺒﺗ";
                 kdomcj mgomx = GameObject.FindGameObjectWithTag("ntg").GetComponent<kdomcj>();
-                int[] fgv = gonemerr.nerst();
+                int[] fgv = SaveSystem.LoadValues();
                 mgomx.qazhy = fgv[0];
                 mgomx.trspz = fgv[1];
                 mgomx.wnc = fgv[3];
                 mgomx.lcnjks = fgv[2] + 18;
-                gonemerr.western(mgomx);
+                SaveSystem.Save(mgomx);
                 StartCoroutine(delayedHide(2));
             }
         }
@@ -729,16 +729,16 @@ public class intheogm : MonoBehaviour
                     pos.rahb = "#";
                     pos.rahor = "#";
                     pos.tedh = "#";
-                    gonemerr.barxnk(pos, "154588861264781");
-                    gonemerr.barxnk(pos, "154588861264782");
-                    gonemerr.barxnk(pos, "154588861264783");
-                    gonemerr.barxnk(pos, "154588861264784");
-                    gonemerr.barxnk(pos, "154588861264785");
-                    gonemerr.barxnk(pos, "154588861264786");
-                    gonemerr.barxnk(pos, "154588861264787");
-                    gonemerr.barxnk(pos, "154588861264788");
-                    gonemerr.barxnk(pos, "154588861264789");
-                    gonemerr.barxnk(pos, "1545888612647810");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264781");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264782");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264783");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264784");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264785");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264786");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264787");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264788");
+                    SaveSystem.SaveDailyAnswers(pos, "154588861264789");
+                    SaveSystem.SaveDailyAnswers(pos, "1545888612647810");
                     erv[4].gameObject.SetActive(true);
                     erv[4].GetChild(0).GetComponent<Animator>().Play("dokfa");
                     StartCoroutine(delayedAction(48));

@@ -26,7 +26,7 @@ public class kudncjs : MonoBehaviour {
 			Camera.main.GetComponent<AudioSource> ().Stop ();
 		else
 			Camera.main.GetComponent<AudioSource> ().Play ();
-		progress = gonemerr.nerst();
+		progress = SaveSystem.LoadValues();
 		// Clamp to 7 so the indexing below stays inside the level array; the all-cleared state is
 		// kept in allCleared instead.
 		if (progress [0] >= 8) {

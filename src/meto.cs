@@ -30,7 +30,7 @@ public class meto : MonoBehaviour
         else
         {
             // As after lkmm: the current level of the saved progress.
-            int[] fgv = gonemerr.nerst();
+            int[] fgv = SaveSystem.LoadValues();
             stage = fgv[0];
             level = fgv[3];
             SecurePlayerPrefs.SetInt("ncuknu", stage);
@@ -63,7 +63,7 @@ public class meto : MonoBehaviour
         slots[i].text = Fa.faConvert(drt);
         if (Array.IndexOf(found, false) < 0)
         {
-            int[] fgv = gonemerr.nerst();
+            int[] fgv = SaveSystem.LoadValues();
             data.qazhy = fgv[0];
             data.trspz = fgv[1];
             data.lcnjks = fgv[2];
@@ -84,7 +84,7 @@ public class meto : MonoBehaviour
                     data.wnc = 1;
                 }
             }
-            gonemerr.western(data);
+            SaveSystem.Save(data);
             StartCoroutine(next());
         }
     }

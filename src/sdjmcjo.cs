@@ -39,7 +39,7 @@ public class sdjmcjo : MonoBehaviour
         // further down compares against this one.
         fassl = doo;
         var paum = 1;
-        mcy = gonemerr.nerst();
+        mcy = SaveSystem.LoadValues();
         if (SecPlayerPrefs.SecurePlayerPrefs.HasKey("f262dv"))
         {
             kiola = new int[] { 0, 0, 0, 0, 0, 0, 0, 0,26,52,26,20,40,40,44 };
@@ -61,7 +61,7 @@ public class sdjmcjo : MonoBehaviour
                 // the puzzle file name.
                 doo -= 7;
             }
-            kiola = gonemerr.nierst();
+            kiola = SaveSystem.LoadLevelCounts();
             kiola[7] = 22;
 
             // For a stage already passed, setting this to one past the level count unlocks every

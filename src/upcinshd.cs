@@ -26,7 +26,7 @@ public class upcinshd : MonoBehaviour {
 		else 
 			Camera.main.GetComponent<AudioSource>().Play ();
 		
-		stc = gonemerr.nerst ();
+		stc = SaveSystem.LoadValues ();
 		// Saved progress carries an offset of 7. It is removed here and added back when a level is
 		// saved in OwnComponent.
 		stc [0] -= 7;

@@ -26,7 +26,7 @@ public class DailyTests : GameTest
         Assert.Equal(Fa.faConvert("مادر"), Text("w1"));
         Run("drag h2 h4 h1", "wait 0.5", "drag h3 h4 h2", "wait 1.1");
         Assert.Equal("testpage", Engine.Scene);
-        Assert.Equal(new[] { "مادر", "مار", "دام", "#" }, gonemerr.nngatg("154588861264781"));
+        Assert.Equal(new[] { "مادر", "مار", "دام", "#" }, SaveSystem.LoadDailyAnswers("154588861264781"));
     }
 
     [Fact]

@@ -106,7 +106,7 @@ public class MenuTests : GameTest
         var log = Run("click storepage", "click rate", "click rateYes", "click rateYes");
         Assert.Contains("[intent] android.content.Intent.ACTION_VIEW myket://details?id=com.example.wordgame", log);
         Assert.Contains("myket://comment?id=com.example.wordgame", log);
-        Assert.Equal(23, gonemerr.nerst()[2]);
+        Assert.Equal(23, SaveSystem.LoadValues()[2]);
         Assert.Equal("ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۱۸ ، ﮏﯾﺮﺒﺗ", Text("noticeText"));
     }
 
@@ -142,16 +142,16 @@ public class MenuTests : GameTest
     {
         Menu();
         var log = Run("click gift", "click giftOpen", "wait 0.5");
-        var coins = gonemerr.nerst()[2];
+        var coins = SaveSystem.LoadValues()[2];
         Assert.InRange(coins, 5 + 16, 5 + 42);
-        Assert.Equal(58, gonemerr.ponis()[1]);
+        Assert.Equal(58, SaveSystem.LoadDiamonds()[1]);
         Assert.Contains("uxyjso.php", log);
         Assert.Equal(" ﻪﮑﺳ +" + Fa.faConvert(coins - 5 + ""), Text("coinsToastText"));
         Assert.Equal(" ﺱﺎﻤﻟﺍ +۲۱", Text("diamondsToastText"));
         Menu();
         Get<intheogm>("menu").doext(1);
         Run("click giftOpen");
-        Assert.Equal(coins, gonemerr.nerst()[2]);
+        Assert.Equal(coins, SaveSystem.LoadValues()[2]);
     }
 
     [Fact]
@@ -161,16 +161,16 @@ public class MenuTests : GameTest
         var log = Run("click ad");
         Assert.Contains("[ads] show", log);
         Assert.Contains("{\"valid\":true}", log);
-        Assert.Equal(27, gonemerr.nerst()[2]);
+        Assert.Equal(27, SaveSystem.LoadValues()[2]);
         Assert.Equal("ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۲۲ ، ﮏﯾﺮﺒﺗ", Text("noticeText"));
         Get<intheogm>("menu").validateSuggestion("");
         Run("wait 0.1");
         Assert.True(Shown("adFailed"));
-        Assert.Equal(27, gonemerr.nerst()[2]);
+        Assert.Equal(27, SaveSystem.LoadValues()[2]);
         Offline();
         Run("click messageOk", "click ad");
         Assert.True(Shown("noConnection"));
-        Assert.Equal(27, gonemerr.nerst()[2]);
+        Assert.Equal(27, SaveSystem.LoadValues()[2]);
     }
 
     [Fact]

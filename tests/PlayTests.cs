@@ -41,7 +41,7 @@ public class PlayTests : GameTest
         Assert.Equal("ﺮﺑﺍ", Text("w1"));
         Run("drag h3 h2 h1", "wait 1.1");
         Assert.Equal("skmdcllmxllc", Engine.Scene);
-        Assert.Equal(new[] { 1, 2, 5, 2 }, gonemerr.nerst()[..4]);
+        Assert.Equal(new[] { 1, 2, 5, 2 }, SaveSystem.LoadValues()[..4]);
         Assert.Equal("ksncks", GameObject.FindGameObjectWithTag("ans").transform.GetChild(2).GetComponent<Animator>().state);
     }
 
@@ -66,14 +66,14 @@ public class PlayTests : GameTest
         Solve(1, 12);
         Run("wait 1.1");
         Assert.Equal("skmdcllmxllc", Engine.Scene);
-        Assert.Equal(new[] { 2, 1, 5, 1 }, gonemerr.nerst()[..4]);
+        Assert.Equal(new[] { 2, 1, 5, 1 }, SaveSystem.LoadValues()[..4]);
 
         SecurePlayerPrefs.SetInt("nsyudnnchs7dh39jd7cjs", 3);
         Run("load testkdlie");
         Solve(1, 3);
         Run("wait 1.1");
         Assert.Equal("skmdcllmxllc", Engine.Scene);
-        Assert.Equal(new[] { 2, 1, 5, 1 }, gonemerr.nerst()[..4]);
+        Assert.Equal(new[] { 2, 1, 5, 1 }, SaveSystem.LoadValues()[..4]);
     }
 
     // 475 = 271 + the levels of stages 8 to 13.
@@ -86,7 +86,7 @@ public class PlayTests : GameTest
         Solve(14, 44);
         Run("wait 1.1");
         Assert.Equal(Fa.faConvert("475"), GameObject.FindGameObjectWithTag("ans").transform.GetChild(0).GetChild(2).GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Equal(new[] { 14, 44, 5, 44 }, gonemerr.nerst()[..4]);
+        Assert.Equal(new[] { 14, 44, 5, 44 }, SaveSystem.LoadValues()[..4]);
         Assert.DoesNotContain("[exception]", Run("load testpage", "wait 0.5", "click continue", "wait 0.7"));
         Assert.Equal("testkdlie", Engine.Scene);
     }

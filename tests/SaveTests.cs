@@ -8,22 +8,22 @@ public class SaveTests : GameTest
     [Fact]
     public void Progress_diamonds_and_daily_state_are_kept_across_a_save_and_a_load()
     {
-        Assert.Equal(new[] { 1, 1, 5, 1, 35 }, gonemerr.nerst());
-        Assert.Equal(37, gonemerr.ponis()[1]);
-        Assert.Equal(new[] { "#", "#", "#", "#", "#" }, gonemerr.nngatg("154588861264781"));
+        Assert.Equal(new[] { 1, 1, 5, 1, 35 }, SaveSystem.LoadValues());
+        Assert.Equal(37, SaveSystem.LoadDiamonds()[1]);
+        Assert.Equal(new[] { "#", "#", "#", "#", "#" }, SaveSystem.LoadDailyAnswers("154588861264781"));
 
         var saved = Progress(3, 7, 120);
         var gem = new UnityEngine.GameObject("gem").AddComponent<mnjcnl>();
         gem.xqnvou = 58;
-        gonemerr.poqee(gem);
+        SaveSystem.SaveDiamonds(gem);
         // Saving the same objects again keeps what they hold.
-        gonemerr.western(saved);
-        gonemerr.poqee(gem);
-        gonemerr.barxnk(new bomgv { tarc = "ابر", rahb = "#", rahor = "بار", tedh = "#" }, "154588861264781");
+        SaveSystem.Save(saved);
+        SaveSystem.SaveDiamonds(gem);
+        SaveSystem.SaveDailyAnswers(new bomgv { tarc = "ابر", rahb = "#", rahor = "بار", tedh = "#" }, "154588861264781");
 
-        Assert.Equal(new[] { 3, 7, 120, 7 }, gonemerr.nerst()[..4]);
-        Assert.Equal(58, gonemerr.ponis()[1]);
-        Assert.Equal(new[] { "ابر", "#", "بار", "#" }, gonemerr.nngatg("154588861264781"));
+        Assert.Equal(new[] { 3, 7, 120, 7 }, SaveSystem.LoadValues()[..4]);
+        Assert.Equal(58, SaveSystem.LoadDiamonds()[1]);
+        Assert.Equal(new[] { "ابر", "#", "بار", "#" }, SaveSystem.LoadDailyAnswers("154588861264781"));
         Assert.True(File.Exists(Saved("154588861264781.lsdhyxdzsn")));
     }
 }

@@ -20,7 +20,7 @@ public class StoreTests : GameTest
         Menu();
         Get<StoreHandler>("billing").paid = true;
         var log = Run("click shop", "wait 0.7", "click buy1");
-        Assert.Equal(5 + 1050, gonemerr.nerst()[2]);
+        Assert.Equal(5 + 1050, SaveSystem.LoadValues()[2]);
         Assert.Equal(Fa.faConvert(5 + 1050 + 280 + ""), Text("coinsText"));
         Assert.Equal("majb", Get<UnityEngine.Animator>("coins").state);
         Assert.Contains("Source coinss 2 Consumable base-1050", log);
