@@ -42,7 +42,7 @@ public class colto : MonoBehaviour
         }
         found[i] = drt;
         slots[i].text = Fa.faConvert(drt);
-        SaveSystem.SaveDailyAnswers(new bomgv { tarc = found[0], rahb = found[1], rahor = found[2], tedh = found[3] }, part);
+        SaveSystem.SaveDailyAnswers(new DailyAnswers { first = found[0], second = found[1], third = found[2], fourth = found[3] }, part);
         if (Array.FindIndex(found, 0, answers.Length, a => a == "#") < 0)
             StartCoroutine(done());
     }

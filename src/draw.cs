@@ -330,7 +330,7 @@ public static class SaveSystem
         file.Close();
     }
 
-    public static void SaveDailyAnswers(bomgv answers, string name)
+    public static void SaveDailyAnswers(DailyAnswers answers, string name)
     {
         BinaryFormatter formatter = new BinaryFormatter();
         FileStream file = new FileStream(Application.persistentDataPath + "/" + name + ".lsdhyxdzsn", FileMode.Create);

@@ -19,7 +19,7 @@ public class SaveTests : GameTest
         // Saving the same objects again keeps what they hold.
         SaveSystem.Save(saved);
         SaveSystem.SaveDiamonds(gem);
-        SaveSystem.SaveDailyAnswers(new bomgv { tarc = "ابر", rahb = "#", rahor = "بار", tedh = "#" }, "154588861264781");
+        SaveSystem.SaveDailyAnswers(new DailyAnswers { first = "ابر", second = "#", third = "بار", fourth = "#" }, "154588861264781");
 
         Assert.Equal(new[] { 3, 7, 120, 7 }, SaveSystem.LoadValues()[..4]);
         Assert.Equal(58, SaveSystem.LoadDiamonds()[1]);
