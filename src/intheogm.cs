@@ -68,22 +68,20 @@ public class intheogm : MonoBehaviour
             }
             return;
         });
-        InvokeRepeating("lpich", 3f, shineInterval);
+        InvokeRepeating("randomizeShine", 3f, shineInterval);
         StartCoroutine(checkInternet((bool isConnected) =>
         {
             if (isConnected)
             {
                 if (SecurePlayerPrefs.HasKey("muconspcxmvtsrng"))
                 {
-                    string mox = SecurePlayerPrefs.GetString("muconspcxmvtsrng");
-                    DateTime ctimesp = Convert.ToDateTime(mox);
-                    DateTime dtm = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
-                    TimeSpan df = dtm.Subtract(ctimesp);
-                    if (df.Days >= 1)
+                    DateTime lastDay = Convert.ToDateTime(SecurePlayerPrefs.GetString("muconspcxmvtsrng"));
+                    DateTime today = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
+                    TimeSpan elapsed = today.Subtract(lastDay);
+                    if (elapsed.Days >= 1)
                     {
                         dailyGiftAvailable = true;
-                        string dd = Convert.ToString(dtm);
-                        SecurePlayerPrefs.SetString("muconspcxmvtsrng", dd);
+                        SecurePlayerPrefs.SetString("muconspcxmvtsrng", Convert.ToString(today));
                         StartCoroutine(checkServerFlags());
                     }
                 }
@@ -106,7 +104,7 @@ public class intheogm : MonoBehaviour
         btns[0].gameObject.SetActive(true);
         yield return new WaitForSeconds(0.25f);
         btns[1].gameObject.SetActive(true);
-        yield return new WaitForSeconds(0.25f); ;
+        yield return new WaitForSeconds(0.25f);
         btns[2].gameObject.SetActive(true);
         btns[4].gameObject.SetActive(true);
     }
@@ -123,22 +121,22 @@ public class intheogm : MonoBehaviour
             action(true);
         }
     }
-    public void doext(int kd)
+    public void doext(int action)
     {
-        if (kd == 0)
+        if (action == 0)
         {
             Application.Quit();
         }
-        else if (kd == 1)
+        else if (action == 1)
         {
             erv[5].parent.gameObject.SetActive(true);
         }
-        else if (kd == 2)
+        else if (action == 2)
         {
             erv[5].GetComponent<Animator>().Play("lok2v");
             StartCoroutine(delayedAction(5));
         }
-        else if (kd == 3)
+        else if (action == 3)
         {
             btns[5].transform.parent.gameObject.SetActive(true);
         }
@@ -147,9 +145,9 @@ public class intheogm : MonoBehaviour
     {
         btns[8].GetComponent<Animator>().Play("bezans");
         CancelInvoke();
-        InvokeRepeating("lpich", shineInterval, shineInterval);
+        InvokeRepeating("randomizeShine", shineInterval, shineInterval);
     }
-    void lpich()
+    void randomizeShine()
     {
         shineInterval = UnityEngine.Random.Range(4f, 10f);
         playShine();
@@ -165,13 +163,13 @@ public class intheogm : MonoBehaviour
         yield return dataResult;
         if (dataResult.text != null && dataResult.text.Length > 0)
         {
-            JSONNode anj = JSON.Parse(dataResult.text);
-            if (anj["ounkgf"].AsInt == 27)
+            JSONNode json = JSON.Parse(dataResult.text);
+            if (json["ounkgf"].AsInt == 27)
             {
                 dailyGiftAvailable = true;
                 btns[9].gameObject.SetActive(true);
             }
-            if (anj["hunjs"].AsInt == 12)
+            if (json["hunjs"].AsInt == 12)
             {
                 erv[10].gameObject.SetActive(true);
                 SecurePlayerPrefs.SetString("aretbcs", "boka");
@@ -180,7 +178,7 @@ public class intheogm : MonoBehaviour
             {
                 SecurePlayerPrefs.DeleteKey("aretbcs");
             }
-            if (anj["doimmaf"].AsInt == 154)
+            if (json["doimmaf"].AsInt == 154)
             {
                 SecurePlayerPrefs.SetString("ddmkonsjnxxkd", "n17");
             }
@@ -251,17 +249,16 @@ public class intheogm : MonoBehaviour
         erv[12].gameObject.SetActive(false);
         if (data.error == null)
         {
-            JSONNode j = JSON.Parse(data.text);
-            bool IsValid = j["valid"].AsBool;
-            if (IsValid)
+            JSONNode json = JSON.Parse(data.text);
+            if (json["valid"].AsBool)
             {
-                GameObject mizg = GameObject.FindGameObjectWithTag("bilh");
-                int[] fgv = SaveSystem.LoadValues();
-                mizg.GetComponent<kdomcj>().qazhy = fgv[0];
-                mizg.GetComponent<kdomcj>().trspz = fgv[1];
-                mizg.GetComponent<kdomcj>().lcnjks = fgv[2] + 22;
-                mizg.GetComponent<kdomcj>().wnc = fgv[3];
-                SaveSystem.Save(mizg.GetComponent<kdomcj>());
+                GameObject coins = GameObject.FindGameObjectWithTag("bilh");
+                int[] values = SaveSystem.LoadValues();
+                coins.GetComponent<kdomcj>().qazhy = values[0];
+                coins.GetComponent<kdomcj>().trspz = values[1];
+                coins.GetComponent<kdomcj>().lcnjks = values[2] + 22;
+                coins.GetComponent<kdomcj>().wnc = values[3];
+                SaveSystem.Save(coins.GetComponent<kdomcj>());
                 erv[2].gameObject.SetActive(true);
                 erv[2].parent.SetAsLastSibling();
                 erv[2].GetChild(0).GetComponent<Text>().text = "ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۲۲ ، ﮏﯾﺮﺒﺗ";
@@ -332,11 +329,10 @@ public class intheogm : MonoBehaviour
                 {
                     if (SecurePlayerPrefs.HasKey("nuikdjmxoismxsbj"))
                     {
-                        string mox = SecurePlayerPrefs.GetString("nuikdjmxoismxsbj");
-                        DateTime ctimesp = Convert.ToDateTime(mox);
-                        DateTime dtm = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
-                        TimeSpan df = dtm.Subtract(ctimesp);
-                        if (df.Days >= 1)
+                        DateTime lastDay = Convert.ToDateTime(SecurePlayerPrefs.GetString("nuikdjmxoismxsbj"));
+                        DateTime today = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
+                        TimeSpan elapsed = today.Subtract(lastDay);
+                        if (elapsed.Days >= 1)
                         {
                             StartCoroutine(fetchDailyPuzzle());
                         }
@@ -399,7 +395,7 @@ public class intheogm : MonoBehaviour
         {
             GameAnalytics.NewDesignEvent("daily_page");
             yield return new WaitForSeconds(0.55f);
-            SceneManager.LoadScene("mkndl"); ;
+            SceneManager.LoadScene("mkndl");
         }
         else if (o == 17)
         {
@@ -420,29 +416,29 @@ public class intheogm : MonoBehaviour
             erv[5].parent.gameObject.SetActive(false);
         }
     }
-    public void ondia(GameObject dk)
+    public void ondia(GameObject gift)
     {
         if (dailyGiftAvailable)
         {
             dailyGiftAvailable = false;
-            int ians = UnityEngine.Random.Range(16, 43);
-            kdomcj nsd = erv[5].GetComponent<kdomcj>();
-            int[] fgv = SaveSystem.LoadValues();
-            nsd.qazhy = fgv[0];
-            nsd.trspz = fgv[1];
-            nsd.wnc = fgv[3];
-            nsd.lcnjks = fgv[2] + ians;
-            SaveSystem.Save(nsd);
+            int giftCoins = UnityEngine.Random.Range(16, 43);
+            kdomcj player = erv[5].GetComponent<kdomcj>();
+            int[] values = SaveSystem.LoadValues();
+            player.qazhy = values[0];
+            player.trspz = values[1];
+            player.wnc = values[3];
+            player.lcnjks = values[2] + giftCoins;
+            SaveSystem.Save(player);
             StartCoroutine(reportDailyGift());
-            erv[6].GetChild(0).GetComponent<Text>().text = " ﻪﮑﺳ +" + Fa.faConvert(ians + "");
+            erv[6].GetChild(0).GetComponent<Text>().text = " ﻪﮑﺳ +" + Fa.faConvert(giftCoins + "");
             erv[6].gameObject.SetActive(true);
-            int[] ancnoso = SaveSystem.LoadDiamonds();
-            dk.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>().xqnvou = ancnoso[1] + 21;
-            SaveSystem.SaveDiamonds(dk.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>());
+            int[] diamonds = SaveSystem.LoadDiamonds();
+            gift.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>().xqnvou = diamonds[1] + 21;
+            SaveSystem.SaveDiamonds(gift.transform.GetChild(0).GetChild(2).GetComponent<mnjcnl>());
             erv[9].GetChild(0).GetComponent<Text>().text = " ﺱﺎﻤﻟﺍ +" + Fa.faConvert(21 + "");
             StartCoroutine(delayedHide(51));
             StartCoroutine(delayedAction(1));
-            dk.SetActive(false);
+            gift.SetActive(false);
             GameAnalytics.NewDesignEvent("gift:daily");
         }
     }
@@ -453,22 +449,21 @@ public class intheogm : MonoBehaviour
             erv[12].gameObject.SetActive(true);
         }
         note.text = "...ﯼﺯﺎﺳ ﻩﺩﺎﻣﺁ ﻝﺎﺣ ﺭﺩ";
-        string zequncd = "YOUR_TAPSELL_ZONE_ID";
+        string zone = "YOUR_TAPSELL_ZONE_ID";
         if (isstore)
         {
-            zequncd = "YOUR_TAPSELL_STORE_ZONE_ID";
+            zone = "YOUR_TAPSELL_STORE_ZONE_ID";
         }
-        Tapsell.requestAd(zequncd, true,
+        Tapsell.requestAd(zone, true,
             (TapsellAd result) =>
             {
-                TapsellAd ad = result;
                 GameAnalytics.NewDesignEvent("ad_mainpage");
                 TapsellShowOptions options = new TapsellShowOptions();
                 options.backDisabled = false;
                 options.immersiveMode = false;
                 options.rotationMode = TapsellShowOptions.ROTATION_LOCKED_PORTRAIT;
                 options.showDialog = true;
-                Tapsell.showAd(ad, options);
+                Tapsell.showAd(result, options);
             },
             (string zoneId) =>
             {
@@ -500,9 +495,9 @@ public class intheogm : MonoBehaviour
             }
         );
     }
-    public void loas(bool dk)
+    public void loas(bool open)
     {
-        if (dk)
+        if (open)
         {
             btns[6].gameObject.SetActive(true);
             if (SecurePlayerPrefs.HasKey("kasoncyiasnoc"))
@@ -534,26 +529,26 @@ public class intheogm : MonoBehaviour
         {
         }
     }
-    public void dua(GameObject ff)
+    public void dua(GameObject muteMark)
     {
-        if (ff.activeInHierarchy)
+        if (muteMark.activeInHierarchy)
         {
-            ff.SetActive(false);
+            muteMark.SetActive(false);
             Camera.main.GetComponent<AudioSource>().Play();
             SecurePlayerPrefs.DeleteKey("mamkx");
             GameAnalytics.NewDesignEvent("Mute:remove");
         }
         else
         {
-            ff.SetActive(true);
+            muteMark.SetActive(true);
             SecurePlayerPrefs.SetString("mamkx", "dd");
             Camera.main.GetComponent<AudioSource>().Stop();
             GameAnalytics.NewDesignEvent("Mute:start");
         }
     }
-    public void nog(Animator ol)
+    public void nog(Animator animator)
     {
-        ol.Play("lok2v");
+        animator.Play("lok2v");
         StartCoroutine(delayedHide(53));
     }
     IEnumerator delayedHide(int f)
@@ -577,9 +572,9 @@ public class intheogm : MonoBehaviour
         {
             yield return new WaitForSeconds(0.7f);
             erv[3].gameObject.SetActive(false);
-            for (int sa = 0; sa < 6; sa++)
+            for (int i = 0; i < 6; i++)
             {
-                erv[3].GetChild(0).GetChild(sa).gameObject.SetActive(false);
+                erv[3].GetChild(0).GetChild(i).gameObject.SetActive(false);
             }
             erv[3].GetChild(0).GetChild(4).GetChild(3).GetComponent<myspa>().ofi();
             erv[3].GetChild(0).GetChild(1).GetChild(3).GetComponent<myspa>().ofi();
@@ -607,29 +602,26 @@ public class intheogm : MonoBehaviour
             erv[6].gameObject.SetActive(false);
         }
     }
-    public void unjma(bool pab)
+    public void unjma(bool update)
     {
-        if (pab)
+        if (update)
         {
             dua();
         }
         else
         {
-            if (!pab)
+            if (isDaily)
             {
-                if (isDaily)
-                {
-                    erv[11].gameObject.SetActive(false);
-                    openDaily();
-                }
-                else
-                {
-                    erv[4].gameObject.SetActive(true);
-                    erv[4].GetChild(0).GetComponent<Animator>().Play("dokfa");
-                    SecurePlayerPrefs.DeleteKey("ncuknu");
-                    SecurePlayerPrefs.DeleteKey("nsyudnnchs7dh39jd7cjs");
-                    StartCoroutine(delayedAction(17));
-                }
+                erv[11].gameObject.SetActive(false);
+                openDaily();
+            }
+            else
+            {
+                erv[4].gameObject.SetActive(true);
+                erv[4].GetChild(0).GetComponent<Animator>().Play("dokfa");
+                SecurePlayerPrefs.DeleteKey("ncuknu");
+                SecurePlayerPrefs.DeleteKey("nsyudnnchs7dh39jd7cjs");
+                StartCoroutine(delayedAction(17));
             }
         }
     }
@@ -651,13 +643,13 @@ public class intheogm : MonoBehaviour
                 erv[2].gameObject.SetActive(true);
                 erv[2].parent.SetAsLastSibling();
                 erv[2].GetChild(0).GetComponent<Text>().text = "ﺪﯾﺍ ﻩﺩﺮﮐ ﺖﻓﺎﯾﺭﺩ ﻪﮑﺳ ۱۸ ، ﮏﯾﺮﺒﺗ";
-                kdomcj mgomx = GameObject.FindGameObjectWithTag("ntg").GetComponent<kdomcj>();
-                int[] fgv = SaveSystem.LoadValues();
-                mgomx.qazhy = fgv[0];
-                mgomx.trspz = fgv[1];
-                mgomx.wnc = fgv[3];
-                mgomx.lcnjks = fgv[2] + 18;
-                SaveSystem.Save(mgomx);
+                kdomcj player = GameObject.FindGameObjectWithTag("ntg").GetComponent<kdomcj>();
+                int[] values = SaveSystem.LoadValues();
+                player.qazhy = values[0];
+                player.trspz = values[1];
+                player.wnc = values[3];
+                player.lcnjks = values[2] + 18;
+                SaveSystem.Save(player);
                 StartCoroutine(delayedHide(2));
             }
         }
@@ -692,11 +684,11 @@ public class intheogm : MonoBehaviour
             erv[11].gameObject.SetActive(false);
         }
     }
-    public void nkkdc(Animator njj)
+    public void nkkdc(Animator box)
     {
-        njj.transform.parent.SetAsLastSibling();
-        njj.transform.parent.gameObject.SetActive(true);
-        StartCoroutine(showChildren(njj.transform));
+        box.transform.parent.SetAsLastSibling();
+        box.transform.parent.gameObject.SetActive(true);
+        StartCoroutine(showChildren(box.transform));
     }
     IEnumerator fetchDailyPuzzle()
     {
@@ -704,26 +696,25 @@ public class intheogm : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField("votdekis", "YOUR_DAILY_TOKEN_1");
         form.AddField("cvfmiiyscb", "YOUR_DAILY_TOKEN_2");
-        WWW dumsd = new WWW(url, form);
-        yield return dumsd;
+        WWW dataResult = new WWW(url, form);
+        yield return dataResult;
         erv[7].gameObject.SetActive(false);
-        if (dumsd != null && dumsd.text.Length > 0)
+        if (dataResult != null && dataResult.text.Length > 0)
         {
             try
             {
-                JSONNode anj = JSON.Parse(dumsd.text);
-                if (anj["its"].AsInt == 1)
+                JSONNode json = JSON.Parse(dataResult.text);
+                if (json["its"].AsInt == 1)
                 {
-                    SecurePlayerPrefs.SetString("ques", anj["dgolasn"]);
-                    SecurePlayerPrefs.SetString("answ", anj["sdiaosn"]);
-                    SecurePlayerPrefs.SetString("moax", anj["csoxsmd"]);
+                    SecurePlayerPrefs.SetString("ques", json["dgolasn"]);
+                    SecurePlayerPrefs.SetString("answ", json["sdiaosn"]);
+                    SecurePlayerPrefs.SetString("moax", json["csoxsmd"]);
                     SecurePlayerPrefs.SetInt("sptxjsomxsps", 1);
-                    SecurePlayerPrefs.SetString("ollrollsnjs", anj["rpoidomc"]);
-                    SecurePlayerPrefs.SetString("iundkcjsxfd", anj["datkdmox"]);
-                    SecurePlayerPrefs.SetString("duncysdpsdw", anj["todmxyoo"]);
-                    DateTime ctimesp = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
-                    string dd = Convert.ToString(ctimesp);
-                    SecurePlayerPrefs.SetString("nuikdjmxoismxsbj", dd);
+                    SecurePlayerPrefs.SetString("ollrollsnjs", json["rpoidomc"]);
+                    SecurePlayerPrefs.SetString("iundkcjsxfd", json["datkdmox"]);
+                    SecurePlayerPrefs.SetString("duncysdpsdw", json["todmxyoo"]);
+                    DateTime today = Convert.ToDateTime(DateTime.Now.Year + "/" + DateTime.Now.Month + "/" + DateTime.Now.Day);
+                    SecurePlayerPrefs.SetString("nuikdjmxoismxsbj", Convert.ToString(today));
                     DailyAnswers answers = new DailyAnswers();
                     answers.first = "#";
                     answers.second = "#";
@@ -743,7 +734,7 @@ public class intheogm : MonoBehaviour
                     erv[4].GetChild(0).GetComponent<Animator>().Play("dokfa");
                     StartCoroutine(delayedAction(48));
                 }
-                else if (anj["its"].AsInt == 9)
+                else if (json["its"].AsInt == 9)
                 {
                     btns[7].transform.GetChild(0).gameObject.SetActive(false);
                     btns[7].transform.GetChild(1).gameObject.SetActive(false);
@@ -758,16 +749,16 @@ public class intheogm : MonoBehaviour
             }
         }
     }
-    IEnumerator showChildren(Transform vsc)
+    IEnumerator showChildren(Transform items)
     {
         yield return new WaitForSeconds(0.1f);
         for (int i = 0; i < 7; i++)
         {
             yield return new WaitForSeconds(0.05f);
-            vsc.GetChild(i).gameObject.SetActive(true);
+            items.GetChild(i).gameObject.SetActive(true);
         }
-        vsc.GetChild(1).GetChild(3).GetComponent<myspa>().gostart();
-        vsc.GetChild(4).GetChild(3).GetComponent<myspa>().gostart();
-        vsc.GetChild(5).GetChild(3).GetComponent<myspa>().gostart();
+        items.GetChild(1).GetChild(3).GetComponent<myspa>().gostart();
+        items.GetChild(4).GetChild(3).GetComponent<myspa>().gostart();
+        items.GetChild(5).GetChild(3).GetComponent<myspa>().gostart();
     }
 }
