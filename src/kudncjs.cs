@@ -7,8 +7,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Level-selection screen. progress[0] is the current level number, 1-based; values of 8 or more
-/// mean every level is finished.
+/// The stage map. progress[0] is the current stage, 1-based; values of 8 or more
+/// mean every stage is finished.
 /// </summary>
 public class kudncjs : MonoBehaviour {
 	Sprite[] badgeSprites;
@@ -27,7 +27,7 @@ public class kudncjs : MonoBehaviour {
 		else
 			Camera.main.GetComponent<AudioSource> ().Play ();
 		progress = SaveSystem.LoadValues();
-		// Clamp to 7 so the indexing below stays inside the level array; the all-cleared state is
+		// Clamp to 7 so the indexing below stays inside the stage array; the all-cleared state is
 		// kept in allCleared instead.
 		if (progress [0] >= 8) {
 			progress [0] = 7;
@@ -35,48 +35,48 @@ public class kudncjs : MonoBehaviour {
 			vdo.SetActive (true);
 		}
 		badgeSprites = Resources.LoadAll<Sprite> ("sutfnsks/lmjb");
-		// Sorting by name puts the level buttons in level order, so index i is level i+1.
-		GameObject[] levels = GameObject.FindGameObjectsWithTag ("bilh").OrderBy (go => go.name).ToArray ();
-		if (levels != null) {
-			// On level 1 nothing is finished, so only the first badge is marked as current.
+		// Sorting by name puts the stage buttons in stage order, so index i is stage i+1.
+		GameObject[] stages = GameObject.FindGameObjectsWithTag ("bilh").OrderBy (go => go.name).ToArray ();
+		if (stages != null) {
+			// On stage 1 nothing is finished, so only the first badge is marked as current.
 			if (progress [0] == 1) {
-				levels [0].transform.GetChild (1).GetChild (0).GetComponent<Image>().sprite = badgeSprites [0];
-				levels [0].transform.GetChild (1).GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (30, 42);
-				levels [0].transform.GetChild (1).GetComponent<Animator> ().Play ("currn_lb");
+				stages [0].transform.GetChild (1).GetChild (0).GetComponent<Image>().sprite = badgeSprites [0];
+				stages [0].transform.GetChild (1).GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (30, 42);
+				stages [0].transform.GetChild (1).GetComponent<Animator> ().Play ("currn_lb");
 			} else {
-				for (int i = 1; i <= levels.Length-1; i++) {
-					// Levels before the current one are shown as finished and unlocked.
+				for (int i = 1; i <= stages.Length-1; i++) {
+					// Stages before the current one are shown as finished and unlocked.
 					if (progress [0] > i) {
-						levels [i].transform.GetChild (0).GetComponent<Animator> ().enabled = false;
-						levels [i].transform.GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
-						levels [i].transform.GetChild (0).GetComponent<Mask> ().enabled = true;
-						levels [i].transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
-						levels [i].transform.GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (276, 196);
-						levels [i].GetComponent<hffh> ().isCon = true;
-						levels [i].transform.GetChild (1).GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (30, 42);
-						levels [i].transform.GetChild (1).GetChild (0).GetComponent<Image> ().sprite = badgeSprites [0];
-						levels [i].transform.GetChild (1).GetComponent<Image> ().sprite = badgeSprites [3];
-						levels [i].transform.GetChild (1).GetComponent<Animator> ().Play ("hicha");
+						stages [i].transform.GetChild (0).GetComponent<Animator> ().enabled = false;
+						stages [i].transform.GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
+						stages [i].transform.GetChild (0).GetComponent<Mask> ().enabled = true;
+						stages [i].transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
+						stages [i].transform.GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (276, 196);
+						stages [i].GetComponent<hffh> ().isCon = true;
+						stages [i].transform.GetChild (1).GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (30, 42);
+						stages [i].transform.GetChild (1).GetChild (0).GetComponent<Image> ().sprite = badgeSprites [0];
+						stages [i].transform.GetChild (1).GetComponent<Image> ().sprite = badgeSprites [3];
+						stages [i].transform.GetChild (1).GetComponent<Animator> ().Play ("hicha");
 					}
 				}
-				// When all are cleared no level is marked as current.
+				// When all are cleared no stage is marked as current.
 				if (!allCleared) {
-					levels [progress [0]-1].transform.GetChild (1).GetComponent<Animator> ().enabled = true;
-					levels [progress [0]-1].transform.GetChild (1).GetComponent<Animator> ().Play ("currn_lb");
+					stages [progress [0]-1].transform.GetChild (1).GetComponent<Animator> ().enabled = true;
+					stages [progress [0]-1].transform.GetChild (1).GetComponent<Animator> ().Play ("currn_lb");
 				}
-				// Unlock the next level's tile unless the current level is the last one in the
+				// Unlock the next stage's tile unless the current stage is the last one in the
 				// array.
-				if (levels.Length != progress [0]) {
-					levels [progress [0]].transform.GetChild (0).GetComponent<Animator> ().enabled = false;
-					levels [progress [0]].transform.GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
-					levels [progress [0]].transform.GetChild (0).GetComponent<Mask> ().enabled = true;
-					levels [progress[0]].transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
-					levels [progress [0]].transform.GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (276, 196);
-					levels [progress [0]].transform.GetChild (1).GetComponent<Image> ().sprite = badgeSprites [3];
+				if (stages.Length != progress [0]) {
+					stages [progress [0]].transform.GetChild (0).GetComponent<Animator> ().enabled = false;
+					stages [progress [0]].transform.GetChild (0).GetComponent<Image> ().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
+					stages [progress [0]].transform.GetChild (0).GetComponent<Mask> ().enabled = true;
+					stages [progress[0]].transform.GetChild (0).GetChild (0).gameObject.SetActive (true);
+					stages [progress [0]].transform.GetChild (0).GetComponent<RectTransform> ().sizeDelta = new Vector2 (276, 196);
+					stages [progress [0]].transform.GetChild (1).GetComponent<Image> ().sprite = badgeSprites [3];
 				}
 			}
 		}
-		// Only scroll when the current level is past the first screenful.
+		// Only scroll when the current stage is past the first screenful.
 		if (progress [0] > 2) {
 			okd.content.localPosition = new Vector3 (0f, 0f);
 			StartCoroutine (scrollToCurrent ());
@@ -85,7 +85,7 @@ public class kudncjs : MonoBehaviour {
 		StartCoroutine (changeScene (0));
 	}
 	/// <summary>
-	/// k picks the exit: 0 opens the screen, 1 loads the chosen level, 141 loads the final stage,
+	/// k picks the exit: 0 opens the screen, 1 loads the chosen stage's level list, 141 the final stages,
 	/// any other value goes back to the menu.
 	/// </summary>
 	IEnumerator changeScene(int k) {
@@ -127,7 +127,7 @@ public class kudncjs : MonoBehaviour {
 		okd.content.localPosition = new Vector3 (0, yy, 0);
 	}
 	public void OwnComponent(Animator ta) {
-		// The fourth character of the parent's name is taken as the level digit, so names must
+		// The fourth character of the parent's name is taken as the stage digit, so names must
 		// keep a single digit there.
 		if (ta.transform.parent.GetComponent<hffh>().isCon && int.Parse(ta.transform.parent.name[3] + string.Empty) <= progress [0]) {
 			pod.clip = dmv [0];

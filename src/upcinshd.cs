@@ -7,103 +7,103 @@ using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 
 /// <summary>
-/// Level-selection menu. stc[0] holds the current level number (1-based after the offset below),
-/// and it indexes the name-sorted level buttons.
+/// The final stages' map. progress[0] holds the current stage (1-based after the offset below),
+/// and it indexes the name-sorted stage buttons.
 /// </summary>
 public class upcinshd : MonoBehaviour {
-	Sprite[] sprit;
-	int[] stc;
+	Sprite[] badgeSprites;
+	int[] progress;
 	public AudioClip[] dmv;
 	public ScrollRect okd;
 	public AudioSource pod;
 	public Text ddb;
 	public Animator tov;
-	bool finb;
-	bool fas=false;
+	bool canLeave;
+	bool allCleared=false;
 	void Start () {
 		if (SecPlayerPrefs.SecurePlayerPrefs.HasKey ("mamkx"))
 			Camera.main.GetComponent<AudioSource>().Stop ();
 		else 
 			Camera.main.GetComponent<AudioSource>().Play ();
 		
-		stc = SaveSystem.LoadValues ();
-		// Saved progress carries an offset of 7. It is removed here and added back when a level is
-		// saved in OwnComponent.
-		stc [0] -= 7;
-		// Clamped to 7 so stc[0]-1 and stc[0] stay in range for a 7-button layout. For example, a
+		progress = SaveSystem.LoadValues ();
+		// Saved progress carries an offset of 7. It is removed here and added back when a stage is
+		// chosen in OwnComponent.
+		progress [0] -= 7;
+		// Clamped to 7 so progress[0]-1 and progress[0] stay in range for a 7-button layout. For example, a
 		// saved 16 becomes 9 and then 7.
-		if(stc[0]>=7){
-			stc[0]=7;
-			fas=true;
+		if(progress[0]>=7){
+			progress[0]=7;
+			allCleared=true;
 		}
-		Debug.Log (stc [0]);
-		Debug.Log (stc [1]);
-		Debug.Log (stc [2]);
-		Debug.Log (stc [3]);
+		Debug.Log (progress [0]);
+		Debug.Log (progress [1]);
+		Debug.Log (progress [2]);
+		Debug.Log (progress [3]);
 
-		sprit = Resources.LoadAll<Sprite> ("sutfnsks/lmjb");
+		badgeSprites = Resources.LoadAll<Sprite> ("sutfnsks/lmjb");
 
 		{
-			// Sorting by name is what makes index i match level i+1. This needs the digit at
+			// Sorting by name is what makes index i match stage i+1. This needs the digit at
 			// position 3 of each name to follow the same order.
-			GameObject[] levels = GameObject.FindGameObjectsWithTag("bilh").OrderBy(go=>go.name).ToArray();
-			if(levels!=null){
-				// Level 1 only gets the current-level marker. No other button is unlocked.
-				if(stc[0]==1){
-					levels[0].transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = sprit[0];
-					levels[0].transform.GetChild(1).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(30.0f,42.0f);
-					levels[0].transform.GetChild(1).GetComponent<Animator> ().Play ("currn_lb");
+			GameObject[] stages = GameObject.FindGameObjectsWithTag("bilh").OrderBy(go=>go.name).ToArray();
+			if(stages!=null){
+				// The first stage only gets the current-stage marker. No other button is unlocked.
+				if(progress[0]==1){
+					stages[0].transform.GetChild(1).GetChild(0).GetComponent<Image>().sprite = badgeSprites[0];
+					stages[0].transform.GetChild(1).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(30.0f,42.0f);
+					stages[0].transform.GetChild(1).GetComponent<Animator> ().Play ("currn_lb");
 				}else{
-					// Buttons below the current level are shown as completed. Index 0 is skipped
+					// Buttons below the current stage are shown as completed. Index 0 is skipped
 					// here.
-					for(int i=1;i<=levels.Length-1;i++){
-						if (stc[0] > i) {
-							levels[i].transform.GetChild(0).GetComponent<Animator>().enabled=false;
-							levels[i].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
-							levels[i].transform.GetChild(0).GetComponent<Mask>().enabled=true;
-							levels[i].transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
-							levels[i].transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(276.0f, 196.0f);
-							levels[i].GetComponent<hffh> ().isCon = true;
-							levels[i].transform.GetChild(1).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(30.0f,42.0f);
-							levels[i].transform.GetChild(1).GetChild(0).GetComponent<Image> ().sprite = sprit [0];
-							levels[i].transform.GetChild(1).GetComponent<Image> ().sprite = sprit [3];
-							levels[i].transform.GetChild(1).GetComponent<Animator> ().Play ("hicha");
+					for(int i=1;i<=stages.Length-1;i++){
+						if (progress[0] > i) {
+							stages[i].transform.GetChild(0).GetComponent<Animator>().enabled=false;
+							stages[i].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
+							stages[i].transform.GetChild(0).GetComponent<Mask>().enabled=true;
+							stages[i].transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+							stages[i].transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(276.0f, 196.0f);
+							stages[i].GetComponent<hffh> ().isCon = true;
+							stages[i].transform.GetChild(1).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(30.0f,42.0f);
+							stages[i].transform.GetChild(1).GetChild(0).GetComponent<Image> ().sprite = badgeSprites [0];
+							stages[i].transform.GetChild(1).GetComponent<Image> ().sprite = badgeSprites [3];
+							stages[i].transform.GetChild(1).GetComponent<Animator> ().Play ("hicha");
 						}
 					}
-					// If stc[0] is 0 or less, or larger than the number of buttons, this index is
+					// If progress[0] is 0 or less, or larger than the number of buttons, this index is
 					// out of range.
-					levels[stc[0]-1].transform.GetChild(1).GetComponent<Animator> ().enabled=true;
-					levels[stc[0]-1].transform.GetChild(1).GetComponent<Animator> ().Play ("currn_lb");
+					stages[progress[0]-1].transform.GetChild(1).GetComponent<Animator> ().enabled=true;
+					stages[progress[0]-1].transform.GetChild(1).GetComponent<Animator> ().Play ("currn_lb");
 					// The button after the current one gets the unlocked look. This is skipped
-					// when the current level is the last button.
-					if (levels.Length != stc[0]) {
-						levels[stc[0]].transform.GetChild(0).GetComponent<Animator>().enabled=false;
-						levels[stc[0]].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
-						levels[stc[0]].transform.GetChild(0).GetComponent<Mask>().enabled=true;
-						levels[stc[0]].transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
-						levels[stc[0]].transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(276.0f, 196.0f);
-						levels[stc[0]].transform.GetChild(1).GetComponent<Image> ().sprite = sprit [3];
+					// when the current stage is the last button.
+					if (stages.Length != progress[0]) {
+						stages[progress[0]].transform.GetChild(0).GetComponent<Animator>().enabled=false;
+						stages[progress[0]].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite> ("nmdnima/tabope");
+						stages[progress[0]].transform.GetChild(0).GetComponent<Mask>().enabled=true;
+						stages[progress[0]].transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+						stages[progress[0]].transform.GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(276.0f, 196.0f);
+						stages[progress[0]].transform.GetChild(1).GetComponent<Image> ().sprite = badgeSprites [3];
 					}
 				}
 			}
 		}
-		// Scrolling is only repositioned past level 2. The reset to the origin comes before the
-		// delayed offset in dd.
-		if (stc [0] > 2) {
-			okd.content.localPosition = new Vector3(0.0f,0.0f,0.0f);StartCoroutine (dd());
+		// Scrolling is only repositioned past stage 2. The reset to the origin comes before the
+		// delayed offset in scrollToCurrent.
+		if (progress [0] > 2) {
+			okd.content.localPosition = new Vector3(0.0f,0.0f,0.0f);StartCoroutine (scrollToCurrent());
 		}
-		StartCoroutine (yunda(0));
+		StartCoroutine (changeScene(0));
 	}
 
 	/// <summary>
-	/// k selects the action. 0 hides the transition overlay and enables Back, 1 loads the game
-	/// scene, 141 and any other value load other scenes after 0.5 s.
+	/// k selects the action. 0 hides the transition overlay and enables Back, 1 loads the level
+	/// list, 141 the final stages' map and any other value the stage map, after 0.5 s.
 	/// </summary>
-	IEnumerator yunda(int k){
+	IEnumerator changeScene(int k){
 		if (k == 0) {
 			yield return new WaitForSeconds(0.4f);
 			tov.transform.parent.gameObject.SetActive (false);
-			finb = true;
+			canLeave = true;
 		} else if (k == 1) {
 			yield return new WaitForSeconds(0.5f);
 			SceneManager.LoadScene ("skmdcllmxllc");
@@ -127,28 +127,28 @@ public class upcinshd : MonoBehaviour {
 		}
 	}
 
-	IEnumerator dd(){
+	IEnumerator scrollToCurrent(){
 		yield return new WaitForSeconds(0.3f);
 		float yy = okd.content.localPosition.y;
-		// Moves 55 units per level relative to level 5. For example, level 7 moves -110 and level
+		// Moves 55 units per stage relative to stage 5. For example, stage 7 moves -110 and stage
 		// 3 moves +110.
-		yy += (stc [0] - 5) * -55;
+		yy += (progress [0] - 5) * -55;
 		okd.content.localPosition = new Vector3 (0.0f,yy,0.0f);
 	}
 
 	public void OwnComponent(Animator ta){
-		// The level number is the single digit at index 3 of the parent's name, so levels above 9
+		// The stage number is the single digit at index 3 of the parent's name, so stages above 9
 		// cannot be parsed this way.
-		if(ta.transform.parent.GetComponent<hffh>().isCon && int.Parse(ta.transform.parent.name[3]+string.Empty)<=stc[0]) {
+		if(ta.transform.parent.GetComponent<hffh>().isCon && int.Parse(ta.transform.parent.name[3]+string.Empty)<=progress[0]) {
 			pod.clip=dmv[0];
 			pod.Play();
-			finb=false;
+			canLeave=false;
 			// Saves with the +7 offset that Start subtracts again.
 			SecPlayerPrefs.SecurePlayerPrefs.SetInt("ncuknu",int.Parse(ta.transform.parent.name[3]+string.Empty)+7);
-			// Stores the music position, likely so the next scene can resume from the same point.
+			// Stores the music position so the next scene can resume it.
 			SecPlayerPrefs.SecurePlayerPrefs.SetFloat("okdlc",Camera.main.GetComponent<AudioSource>().time);
 			tov.transform.parent.gameObject.SetActive(true);
-			tov.Play("dokfa");StartCoroutine (yunda (1));
+			tov.Play("dokfa");StartCoroutine (changeScene (1));
 		}else{
 			pod.clip=dmv[1];
 			pod.Play();
@@ -176,11 +176,11 @@ public class upcinshd : MonoBehaviour {
 	
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)) {
-			// finb is cleared first so repeated Back presses start only one scene load.
-			if (finb) {
-				finb=false;
+			// canLeave is cleared first so repeated Back presses start only one scene load.
+			if (canLeave) {
+				canLeave=false;
 				tov.transform.parent.gameObject.SetActive(true);
-				tov.Play("dokfa");StartCoroutine (yunda (9));
+				tov.Play("dokfa");StartCoroutine (changeScene (9));
 			}
 		}
 	}
