@@ -17,11 +17,11 @@ public class meto : MonoBehaviour
     string[] words;
     bool[] found;
     int stage, level;
-    XmlDocument xmll;
+    XmlDocument xml;
 
     void Start()
     {
-        xmll = new XmlDocument();
+        xml = new XmlDocument();
         if (SecurePlayerPrefs.HasKey("nsyudnnchs7dh39jd7cjs"))
         {
             stage = SecurePlayerPrefs.GetInt("ncuknu");
@@ -30,17 +30,17 @@ public class meto : MonoBehaviour
         else
         {
             // As after lkmm: the current level of the saved progress.
-            int[] fgv = SaveSystem.LoadValues();
-            stage = fgv[0];
-            level = fgv[3];
+            int[] values = SaveSystem.LoadValues();
+            stage = values[0];
+            level = values[3];
             SecurePlayerPrefs.SetInt("ncuknu", stage);
             SecurePlayerPrefs.SetInt("nsyudnnchs7dh39jd7cjs", level);
             // A final stage's list, as kudncjs.df2s chooses it.
             if (stage > 7)
                 SecurePlayerPrefs.SetBool("f262dv", true);
         }
-        xmll.LoadXml(((TextAsset)Resources.Load("nmdnima/dokunckscmn" + stage)).text);
-        XmlNode bl = xmll.SelectSingleNode("hame/voa1/bl" + level);
+        xml.LoadXml(((TextAsset)Resources.Load("nmdnima/dokunckscmn" + stage)).text);
+        XmlNode bl = xml.SelectSingleNode("hame/voa1/bl" + level);
         hffh.lay(bl["chers"].InnerText);
         words = bl["words"].InnerText.Split(',');
         found = new bool[words.Length];
@@ -63,16 +63,16 @@ public class meto : MonoBehaviour
         slots[i].text = Fa.faConvert(drt);
         if (Array.IndexOf(found, false) < 0)
         {
-            int[] fgv = SaveSystem.LoadValues();
-            data.qazhy = fgv[0];
-            data.trspz = fgv[1];
-            data.lcnjks = fgv[2];
-            data.wnc = fgv[3];
+            int[] values = SaveSystem.LoadValues();
+            data.qazhy = values[0];
+            data.trspz = values[1];
+            data.lcnjks = values[2];
+            data.wnc = values[3];
             // Only the furthest level moves the progress on; after a stage's last level the next stage opens,
             // if it has levels; past the last stage the progress stays on the last level.
-            if (stage == fgv[0] && level == fgv[3])
+            if (stage == values[0] && level == values[3])
             {
-                if (xmll.SelectSingleNode("hame/voa1/bl" + (level + 1)) != null)
+                if (xml.SelectSingleNode("hame/voa1/bl" + (level + 1)) != null)
                 {
                     data.trspz++;
                     data.wnc++;
