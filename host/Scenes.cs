@@ -117,9 +117,9 @@ public static class Scenes
         giftBox.AddComponent<Animator>();
         giftBox.AddComponent<kdomcj>();
         m.erv[5] = giftBox.transform;
-        GameObject dk = null;
-        dk = Btn("giftOpen", giftBox, () => m.ondia(dk));
-        var inner = Obj("giftInner", dk);
+        GameObject gift = null;
+        gift = Btn("giftOpen", giftBox, () => m.ondia(gift));
+        var inner = Obj("giftInner", gift);
         Obj("coinsIcon", inner);
         Obj("diamondsIcon", inner);
         Obj("diamonds", inner).AddComponent<mnjcnl>();
@@ -221,10 +221,10 @@ public static class Scenes
         for (var i = 0; i < 6; i++)
             d.chss[i] = new AudioClip { name = "letter" + i };
         d.main = cam;
-        var pnt = Obj("Point", ui, tag: "Point");
+        var tiles = Obj("Point", ui, tag: "Point");
         for (var i = 1; i <= 6; i++)
         {
-            var tile = Obj("h" + i, pnt);
+            var tile = Obj("h" + i, tiles);
             tile.transform.localPosition = new Vector3(100 * i, 0);
             tile.AddComponent<hffh>().dr = d;
             tile.AddComponent<Animator>();

@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class colto : MonoBehaviour
 {
-    public string drt;
+    public string word;
     public draw dr;
     public Text clue;
     public Text[] slots;
@@ -32,16 +32,16 @@ public class colto : MonoBehaviour
         }
     }
 
-    public void op()
+    public void check()
     {
-        int i = Array.IndexOf(answers, drt);
-        if (i < 0 || i >= slots.Length || found[i] == drt)
+        int i = Array.IndexOf(answers, word);
+        if (i < 0 || i >= slots.Length || found[i] == word)
         {
-            dr.StartCoroutine(dr.okdm(new Color32(255, 255, 255, 255)));
+            dr.StartCoroutine(dr.fadeLine(new Color32(255, 255, 255, 255)));
             return;
         }
-        found[i] = drt;
-        slots[i].text = Fa.faConvert(drt);
+        found[i] = word;
+        slots[i].text = Fa.faConvert(word);
         SaveSystem.SaveDailyAnswers(new DailyAnswers { first = found[0], second = found[1], third = found[2], fourth = found[3] }, part);
         if (Array.FindIndex(found, 0, answers.Length, a => a == "#") < 0)
             StartCoroutine(done());

@@ -19,15 +19,15 @@ public class draw : MonoBehaviour
     public colto ct;
     public bool h1;
     public Text prt;
-    private int twidth;
-    private int trea;
-    private string drt = string.Empty;
+    private int addedWidth;
+    private int width;
+    private string word = string.Empty;
     public List<hffh> j1;
-    private AudioSource pl;
+    private AudioSource sound;
     public AudioClip[] chss;
-    private int ichss = -1;
-    private RectTransform tback;
-    private GameObject pnt;
+    private int letterSound = -1;
+    private RectTransform wordBack;
+    private GameObject tiles;
     public int step = 1;
     public Camera main;
     private Ray ray;
@@ -36,9 +36,9 @@ public class draw : MonoBehaviour
     void Start()
     {
         j1 = new List<hffh>();
-        pl = GetComponent<AudioSource>();
-        pnt = GameObject.FindGameObjectWithTag("Point");
-        tback = prt.transform.parent as RectTransform;
+        sound = GetComponent<AudioSource>();
+        tiles = GameObject.FindGameObjectWithTag("Point");
+        wordBack = prt.transform.parent as RectTransform;
     }
 
     void Update()
@@ -50,34 +50,34 @@ public class draw : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            if (drt.Length > 0)
+            if (word.Length > 0)
             {
                 if (tc == null)
-                    ct.drt = drt;
+                    ct.word = word;
                 else
-                    tc.drt = drt;
-                drt = string.Empty;
+                    tc.word = word;
+                word = string.Empty;
                 step = 1;
-                ichss = -1;
+                letterSound = -1;
                 had = false;
-                for (int a = 0; a < pnt.transform.childCount; a++)
-                    if (pnt.transform.GetChild(a).gameObject.name[0] == 'h' && pnt.transform.GetChild(a).GetComponent<hffh>().isCon)
+                for (int a = 0; a < tiles.transform.childCount; a++)
+                    if (tiles.transform.GetChild(a).gameObject.name[0] == 'h' && tiles.transform.GetChild(a).GetComponent<hffh>().isCon)
                     {
-                        pnt.transform.GetChild(a).GetComponent<hffh>().isCon = false;
-                        pnt.transform.GetChild(a).GetComponent<Animator>().Play("g2onbiga");
+                        tiles.transform.GetChild(a).GetComponent<hffh>().isCon = false;
+                        tiles.transform.GetChild(a).GetComponent<Animator>().Play("g2onbiga");
                     }
                 h1 = true;
                 if (tc == null)
-                    ct.op();
+                    ct.check();
                 else
-                    tc.op();
-                StartCoroutine(addsi(false));
+                    tc.check();
+                StartCoroutine(resizeWordBack(false));
             }
         }
         else if (!had && Input.GetMouseButtonDown(0))
         {
             h1 = false;
-            StopCoroutine(okdm(new Color32(255, 255, 255, 255)));
+            StopCoroutine(fadeLine(new Color32(255, 255, 255, 255)));
             ln.material.color = new Color32(255, 255, 255, 255);
             savePos.Clear();
             ln.SetVertexCount(0);
@@ -85,7 +85,7 @@ public class draw : MonoBehaviour
     }
 
 	
-	public IEnumerator okdm(Color32 c)
+	public IEnumerator fadeLine(Color32 c)
 	{
         while (h1 && c.a > 20)
         {
@@ -100,60 +100,60 @@ public class draw : MonoBehaviour
         }
     }
 
-    private void upline(Vector2 po)
+    private void addLinePoint(Vector2 point)
     {
-        savePos.Add(po);
+        savePos.Add(point);
         ln.SetVertexCount(savePos.Count);
-        ln.SetPosition(savePos.Count - 1, po);
+        ln.SetPosition(savePos.Count - 1, point);
     }
 
-    public void typ()
+    public void showWord()
     {
-        ichss++;
+        letterSound++;
         prt.transform.parent.gameObject.SetActive(true);
         if (!SecPlayerPrefs.SecurePlayerPrefs.HasKey("lpodn"))
         {
-            pl.clip = chss[ichss];
-            pl.Play();
+            sound.clip = chss[letterSound];
+            sound.Play();
         }
-		drt = string.Empty;
+		word = string.Empty;
 		for (int a = 0; a < j1.Count; a++)
 		{
             if (j1[a] != null)
-                drt += j1[a].wh;
-            prt.text = Fa.faConvert(drt);
+                word += j1[a].wh;
+            prt.text = Fa.faConvert(word);
 			}
     }
 
 	
-	public IEnumerator addsi(bool brt)
+	public IEnumerator resizeWordBack(bool grow)
 	{
-        if (brt)
+        if (grow)
         {
-            twidth += 40;
+            addedWidth += 40;
             for (int i = 0; i < 8; i++)
             {
-                trea += 2 * i;
-                tback.sizeDelta = new Vector2(trea, tback.sizeDelta.y);
+                width += 2 * i;
+                wordBack.sizeDelta = new Vector2(width, wordBack.sizeDelta.y);
                 yield return new WaitForSeconds(0.01f);
             }
         }
         else
         {
-            trea = (int)tback.sizeDelta.x;
+            width = (int)wordBack.sizeDelta.x;
             int i = 1;
-            while (trea > 25)
+            while (width > 25)
             {
-                trea -= i;
+                width -= i;
                 i += 2;
-                tback.sizeDelta = new Vector2(tback.sizeDelta.x - i, tback.sizeDelta.y);
-                if (trea < 60)
+                wordBack.sizeDelta = new Vector2(wordBack.sizeDelta.x - i, wordBack.sizeDelta.y);
+                if (width < 60)
                     prt.text = string.Empty;
                 yield return new WaitForSeconds(0.005f);
             }
             prt.transform.parent.gameObject.SetActive(false);
-            twidth = 0;
-            trea = 0;
+            addedWidth = 0;
+            width = 0;
             j1.Clear();
         }
     }
@@ -386,111 +386,111 @@ public class mnjcnl : MonoBehaviour
 {
     public int xqnvou = 27;
 }
-public class comsk
+public class LetterSprites
 {
-    public int olad(string kk)
+    public int IndexOf(string letter)
     {
-        int as1 = 0;
-        switch (kk)
+        int index = 0;
+        switch (letter)
         {
             case "خ":
-                as1 = 0;
+                index = 0;
                 break;
             case "ف":
-                as1 = 1;
+                index = 1;
                 break;
             case "ث":
-                as1 = 2;
+                index = 2;
                 break;
             case "ض":
-                as1 = 3;
+                index = 3;
                 break;
             case "پ":
-                as1 = 4;
+                index = 4;
                 break;
             case "چ":
-                as1 = 5;
+                index = 5;
                 break;
             case "ج":
-                as1 = 6;
+                index = 6;
                 break;
             case "ح":
-                as1 = 7;
+                index = 7;
                 break;
             case "ه":
-                as1 = 8;
+                index = 8;
                 break;
             case "ع":
-                as1 = 9;
+                index = 9;
                 break;
             case "غ":
-                as1 = 10;
+                index = 10;
                 break;
             case "ق":
-                as1 = 11;
+                index = 11;
                 break;
             case "ص":
-                as1 = 12;
+                index = 12;
                 break;
             case "ک":
-                as1 = 13;
+                index = 13;
                 break;
             case "ا":
-                as1 = 14;
+                index = 14;
                 break;
             case "ش":
-                as1 = 15;
+                index = 15;
                 break;
             case "م":
-                as1 = 16;
+                index = 16;
                 break;
             case "ن":
-                as1 = 17;
+                index = 17;
                 break;
             case "ت":
-                as1 = 18;
+                index = 18;
                 break;
             case "ل":
-                as1 = 19;
+                index = 19;
                 break;
             case "ب":
-                as1 = 20;
+                index = 20;
                 break;
             case "ی":
-                as1 = 21;
+                index = 21;
                 break;
             case "س":
-                as1 = 22;
+                index = 22;
                 break;
             case "و":
-                as1 = 23;
+                index = 23;
                 break;
             case "د":
-                as1 = 24;
+                index = 24;
                 break;
             case "ذ":
-                as1 = 25;
+                index = 25;
                 break;
             case "ط":
-                as1 = 26;
+                index = 26;
                 break;
             case "ظ":
-                as1 = 27;
+                index = 27;
                 break;
             case "ژ":
-                as1 = 28;
+                index = 28;
                 break;
             case "ر":
-                as1 = 29;
+                index = 29;
                 break;
             case "ز":
-                as1 = 30;
+                index = 30;
                 break;
             case "گ":
-                as1 = 31;
+                index = 31;
                 break;
         }
-        return as1;
+        return index;
     }
 
 	private static Dictionary<string, int> en;

@@ -34,11 +34,11 @@ public class hffh : MonoBehaviour
     {
         isCon = true;
         dr.j1.Add(this);
-        dr.gameObject.SendMessage("upline", (Vector2)transform.localPosition);
+        dr.gameObject.SendMessage("addLinePoint", (Vector2)transform.localPosition);
         dr.step = dr.savePos.Count;
         dr.ln.SetVertexCount(dr.step + 1);
-        dr.typ();
-        dr.StartCoroutine(dr.addsi(true));
+        dr.showWord();
+        dr.StartCoroutine(dr.resizeWordBack(true));
         GetComponent<Animator>().Play("g2onbig");
     }
 
@@ -47,15 +47,15 @@ public class hffh : MonoBehaviour
     /// </summary>
     public static void lay(string letters)
     {
-        Transform pnt = GameObject.FindGameObjectWithTag("Point").transform;
+        Transform tiles = GameObject.FindGameObjectWithTag("Point").transform;
         Sprite[] sheet = Resources.LoadAll<Sprite>("letters");
-        for (int a = 0; a < pnt.childCount; a++)
+        for (int a = 0; a < tiles.childCount; a++)
         {
-            pnt.GetChild(a).gameObject.SetActive(a < letters.Length);
+            tiles.GetChild(a).gameObject.SetActive(a < letters.Length);
             if (a < letters.Length)
             {
-                pnt.GetChild(a).GetComponent<hffh>().wh = letters[a] + string.Empty;
-                pnt.GetChild(a).GetComponent<Image>().sprite = sheet[new comsk().olad(letters[a] + string.Empty)];
+                tiles.GetChild(a).GetComponent<hffh>().wh = letters[a] + string.Empty;
+                tiles.GetChild(a).GetComponent<Image>().sprite = sheet[new LetterSprites().IndexOf(letters[a] + string.Empty)];
             }
         }
     }

@@ -576,9 +576,9 @@ public class intheogm : MonoBehaviour
             {
                 erv[3].GetChild(0).GetChild(i).gameObject.SetActive(false);
             }
-            erv[3].GetChild(0).GetChild(4).GetChild(3).GetComponent<myspa>().ofi();
-            erv[3].GetChild(0).GetChild(1).GetChild(3).GetComponent<myspa>().ofi();
-            erv[3].GetChild(0).GetChild(5).GetChild(3).GetComponent<myspa>().ofi();
+            erv[3].GetChild(0).GetChild(4).GetChild(3).GetComponent<myspa>().stopShine();
+            erv[3].GetChild(0).GetChild(1).GetChild(3).GetComponent<myspa>().stopShine();
+            erv[3].GetChild(0).GetChild(5).GetChild(3).GetComponent<myspa>().stopShine();
         }
         else if (f == 51)
         {
@@ -757,8 +757,8 @@ public class intheogm : MonoBehaviour
             yield return new WaitForSeconds(0.05f);
             items.GetChild(i).gameObject.SetActive(true);
         }
-        items.GetChild(1).GetChild(3).GetComponent<myspa>().gostart();
-        items.GetChild(4).GetChild(3).GetComponent<myspa>().gostart();
-        items.GetChild(5).GetChild(3).GetComponent<myspa>().gostart();
+        items.GetChild(1).GetChild(3).GetComponent<myspa>().startShine();
+        items.GetChild(4).GetChild(3).GetComponent<myspa>().startShine();
+        items.GetChild(5).GetChild(3).GetComponent<myspa>().startShine();
     }
 }

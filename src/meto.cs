@@ -6,11 +6,11 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// A level in play: its letters on the tiles, a slot per word; op() checks the word drawn (drt).
+/// A level in play: its letters on the tiles, a slot per word; check() checks the word drawn.
 /// </summary>
 public class meto : MonoBehaviour
 {
-    public string drt;
+    public string word;
     public draw dr;
     public Text[] slots;
     public kdomcj data;
@@ -51,16 +51,16 @@ public class meto : MonoBehaviour
         }
     }
 
-    public void op()
+    public void check()
     {
-        int i = Array.IndexOf(words, drt);
+        int i = Array.IndexOf(words, word);
         if (i < 0 || found[i])
         {
-            dr.StartCoroutine(dr.okdm(new Color32(255, 255, 255, 255)));
+            dr.StartCoroutine(dr.fadeLine(new Color32(255, 255, 255, 255)));
             return;
         }
         found[i] = true;
-        slots[i].text = Fa.faConvert(drt);
+        slots[i].text = Fa.faConvert(word);
         if (Array.IndexOf(found, false) < 0)
         {
             int[] values = SaveSystem.LoadValues();

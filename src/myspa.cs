@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class myspa : MonoBehaviour
 {
-    public void gostart()
+    public void startShine()
     {
         GetComponent<Animator>().enabled = true;
         InvokeRepeating("shine", 0f, 2f);
     }
 
-    public void ofi()
+    public void stopShine()
     {
         CancelInvoke();
         GetComponent<Animator>().enabled = false;
