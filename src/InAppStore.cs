@@ -156,12 +156,11 @@ public class InAppStore : MonoBehaviour, IBillingListener
         }
         else
         {
-            GameObject ds = GameObject.FindGameObjectWithTag("bodr");
-            ds.transform.SetAsLastSibling();
-            ds.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "ﺪﺷ ﻡﺎﺠﻧﺍ ﺎﻤﺷ ﺪﯾﺮﺧ،ﮏﯾﺮﺒﺗ";
-            ds.transform.GetChild(0).gameObject.SetActive(true);
+            GameObject dialog = GameObject.FindGameObjectWithTag("bodr");
+            dialog.transform.SetAsLastSibling();
+            dialog.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = "ﺪﺷ ﻡﺎﺠﻧﺍ ﺎﻤﺷ ﺪﯾﺮﺧ،ﮏﯾﺮﺒﺗ";
+            dialog.transform.GetChild(0).gameObject.SetActive(true);
         }
-        val = null;
     }
 
     /// <summary>
